@@ -363,9 +363,9 @@ namespace FoodDB
 				return;
 			}
 
-			// This count comes from the name list loaded when the group box was last left. A group
-			// whose list holds zero or one item passes this check.
-			if (tfoodname.Items.Count > 1) {
+			// This count comes from the name list loaded when the group box was last left. Only a
+			// group whose list is empty passes this check.
+			if (tfoodname.Items.Count > 0) {
 				mData.mErrorMsg(0, "" + e3, "" + e0);
 				this.tfoodgroup.Focus();
 				tfoodgroup.SelectAll();

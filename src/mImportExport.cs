@@ -40,6 +40,7 @@ namespace FoodDB
 		private string e5 = "Saving daily food data was cancelled.";
 		private string e6 = "Saving recipe food data was cancelled.";
 		private string e7 = "Saving food list data was cancelled.";
+		private string e16 = "The file holds no data to import.";
 
 		private string e8 = "Import Check";
 		/// <summary>
@@ -329,12 +330,16 @@ namespace FoodDB
 						myTable = myDataSet.Tables[fType];
 
 						// The whole file is judged by the UserId of its first row only; later rows
-						// are copied with their own UserId unchecked. A file with no rows fails
-						// here with an index error.
-						row2 = myTable.Rows[0];
-						string UserId = row2["UserId"].ToString();
+						// are copied with their own UserId unchecked. A file with no rows is
+						// refused.
+						row2 = (myTable.Rows.Count > 0) ? myTable.Rows[0] : null;
+						string UserId = (row2 == null) ? "" : row2["UserId"].ToString();
+						if (row2 == null)
+						{
+							mData.mErrorMsg(0, e16, e8);
+						}
 						// You cannot import data for another user.
-						if (UserId != mData.dbUserId)
+						else if (UserId != mData.dbUserId)
 						{
 							e13 = "You cannot import daily food data for another user, '" + UserId + "'.";
 							mData.mErrorMsg(0, e13, e8);
@@ -501,10 +506,14 @@ namespace FoodDB
 						myDataSet.ReadXml(fileName, XmlReadMode.ReadSchema);
 						myTable = myDataSet.Tables[fType];
 
-						row2 = myTable.Rows[0];
-						string UserId = row2["UserId"].ToString();
+						row2 = (myTable.Rows.Count > 0) ? myTable.Rows[0] : null;
+						string UserId = (row2 == null) ? "" : row2["UserId"].ToString();
+						if (row2 == null)
+						{
+							mData.mErrorMsg(0, e16, e8);
+						}
 						// You cannot import data for another user.
-						if (UserId != mData.dbUserId)
+						else if (UserId != mData.dbUserId)
 						{
 							e14 = "You cannot import recipe food data for another user, '" + UserId + "'.";
 							mData.mErrorMsg(0, e14, e8);
@@ -659,10 +668,14 @@ namespace FoodDB
 						myDataSet.ReadXml(fileName, XmlReadMode.ReadSchema);
 						myTable = myDataSet.Tables[fType];
 
-						row2 = myTable.Rows[0];
-						string UserId = row2["UserId"].ToString();
+						row2 = (myTable.Rows.Count > 0) ? myTable.Rows[0] : null;
+						string UserId = (row2 == null) ? "" : row2["UserId"].ToString();
+						if (row2 == null)
+						{
+							mData.mErrorMsg(0, e16, e8);
+						}
 						// You cannot import this User ID.
-						if (UserId != mData.dbUserId)
+						else if (UserId != mData.dbUserId)
 						{
 							e15 = "You cannot import food list data for another user, '" + UserId + "'.";
 							mData.mErrorMsg(0, e15, e8);
@@ -773,12 +786,9 @@ namespace FoodDB
 
 										row1["UserId"] = r["UserId"];
 										row1["FoodGroup"] = r["FoodGroup"];
-										// row1["UserId"] was assigned from r["UserId"] on the line
-										// above, so both sides refer to the same boxed value and
-										// "==" compares references. Since both are object, this is
-										// reference equality, not string equality, and the outcome
-										// depends on that and not on the text.
-										row1["FoodName"] = r["FoodName"] + ((row1["UserId"] == r["UserId"]) ? "" : " (" + r["UserId"] + ")");
+										// A food that belonged to another user before this import
+										// is marked with the importing user's id.
+										row1["FoodName"] = r["FoodName"] + ((row1["UserId", DataRowVersion.Original].ToString() == r["UserId"].ToString()) ? "" : " (" + r["UserId"] + ")");
 										row1["ServingSize"] = r["ServingSize"];
 										row1["ServingType"] = r["ServingType"];
 										row1["Calories"] = r["Calories"];
@@ -860,7 +870,7 @@ namespace FoodDB
 					{
 						fileName = SaveFileDialog1.FileName;
 						// The export selects only the current user's rows. An empty result still
-						// writes a file, but importing it later fails on Rows[0].
+						// writes a file, which the import refuses.
 						sql = "SELECT * FROM [" + fType + "] WHERE ([UserID]=?)";
 						myAdapter = new OleDbDataAdapter(sql, myConnection);
 						myAdapter.SelectCommand.Parameters.AddWithValue("UserID", mData.dbUserId);

@@ -68,5 +68,78 @@ namespace FoodDB {
 			return det;
 			// END mDet ---------------------------------------------------------*
 			}
+
+		// mLeastSq -------------------------------------------------------------*
+		// Returns the value at xAt of the least-squares polynomial of the given
+		// order through the points (x, y), solved from the normal equations by
+		// Cramer's rule with mDet. Sets cErrMsg when no fit is possible.
+		// ----------------------------------------------------------------------*
+		public static double mLeastSq(int order, int[] x, double[] y, int xAt) {
+			// Static callers never run the constructor, and mDet never clears cErrMsg.
+			cErrMsg = "";
+			int n = System.Math.Min(x.Length, y.Length);
+			if (n == 0) {
+				cErrMsg = "Least squares needs at least one point";
+				return 0d;
+				}
+			if (n == 1) {
+				return y[0];
+				}
+			// n points fix a polynomial of order n - 1 at most, and mDet needs at
+			// least a 2x2 matrix, so the order is kept between 1 and n - 1.
+			int m = System.Math.Max(1, System.Math.Min(order, n - 1));
+			// x is centred and scaled to about -1..1 so the power sums of high
+			// orders stay small; the fitted value is the same.
+			double mean = 0d, scale = 0d, meanY = 0d;
+			for (int i = 0; i < n; i++) {
+				mean += x[i];
+				meanY += y[i];
+				}
+			mean /= n;
+			meanY /= n;
+			for (int i = 0; i < n; i++) {
+				scale = System.Math.Max(scale, System.Math.Abs(x[i] - mean));
+				}
+			if (scale == 0d) {
+				scale = 1d;
+				}
+			// Normal equations: a[j, k] = sum of u^(j+k), b[j] = sum of y*u^j.
+			double[,] a = new double[m + 1, m + 1];
+			double[] b = new double[m + 1];
+			for (int i = 0; i < n; i++) {
+				double u = (x[i] - mean) / scale;
+				double[] pow = new double[2 * m + 1];
+				pow[0] = 1d;
+				for (int k = 1; k <= 2 * m; k++) {
+					pow[k] = pow[k - 1] * u;
+					}
+				for (int j = 0; j <= m; j++) {
+					b[j] += y[i] * pow[j];
+					for (int k = 0; k <= m; k++) {
+						a[j, k] += pow[j + k];
+						}
+					}
+				}
+			double det = mDet(a);
+			// All x alike (or fewer distinct x than the order needs) makes the
+			// matrix singular; the mean of y is then the best flat answer.
+			if (det == 0d || cErrMsg.Length > 0) {
+				cErrMsg = "Least squares matrix is singular";
+				return meanY;
+				}
+			// Cramer's rule: coefficient j is det(a with column j replaced by b) / det(a).
+			double uAt = (xAt - mean) / scale;
+			double result = 0d, uPow = 1d;
+			for (int j = 0; j <= m; j++) {
+				double[,] aj = (double[,])a.Clone();
+				for (int k = 0; k <= m; k++) {
+					aj[k, j] = b[k];
+					}
+				result += mDet(aj) / det * uPow;
+				uPow *= uAt;
+				}
+			return result;
+			// END mLeastSq -----------------------------------------------------*
+			}
 		} // mLeastSquare
 	} // FoodDB

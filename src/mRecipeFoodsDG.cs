@@ -1002,10 +1002,7 @@ namespace FoodDB
 		private void mAdd(object sender, EventArgs e) {
 			mFoodDB.help.Hide();
 			cBtn=2;
-            // Row 0 is never checked for ownership, and an empty grid also passes straight through
-            // to the add dialog. This differs from Edit, Delete and Duplicate, which check the row
-            // whenever dv.Count is above zero.
-            if (tfooddg.CurrentCell.RowNumber > 0)
+            if (dv.Count > 0)
             {
                 rv3 = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
                 if (rv3["UserId"].ToString() != mData.dbUserId)
@@ -1299,9 +1296,8 @@ namespace FoodDB
 			// If Fill failed above, the table may not exist and xdt can be null; the error message
 			// is shown but execution still continues.
 			DataTable xdt=xds.Tables[vs3];
-			// With no matching food row, a new one is added and owned by the current user;
-			// otherwise the first match is overwritten in place and its UserId is set to
-			// mData.cAdmin, not to the current user.
+			// With no matching food row, a new one is added; otherwise the first match is
+			// overwritten in place. Either way it is owned by the current user.
 			if (xdt.Rows.Count==0) {
 				DataRow xr = xdt.NewRow();
 				xr["UserId"]=mData.dbUserId;
@@ -1326,7 +1322,7 @@ namespace FoodDB
 			}
 			else {
 				DataRow xr = xdt.Rows[0];
-				xr["UserId"]=mData.cAdmin;
+				xr["UserId"]=mData.dbUserId;
 				xr["FoodGroup"]=vs1;
 				xr["FoodName"]=vs2;
 				xr["ServingSize"]=double.Parse(mData.dbRecipeSS);

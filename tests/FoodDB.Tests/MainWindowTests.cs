@@ -1,0 +1,99 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace FoodDB.Tests
+{
+	/// <summary>
+	/// The start as Main runs it (licence, then login) and the main window: its buttons open the
+	/// screens, and closing it logs the user out.
+	/// </summary>
+	public class MainWindowTests
+	{
+		// A fresh database with the shipped, empty licence, read as Main reads it.
+		private static void mStart()
+		{
+			TestSupport.FreshDb();
+			mFoodDB.mCreateDialogs();
+			mData.mGetAbout();
+		}
+
+		[Fact]
+		public void DemoStartsTheMainWindowForGuest()
+		{
+			mStart();
+			bool go;
+			// 'demo' at the serial dialog, then OK at the login as it is filled in.
+			using (Modals m = new Modals(w => {
+				if (w is mSnum) {
+					TestSupport.Find<TextBox>(w, "tsnum").Text = "demo";
+					TestSupport.Click(w, "bok");
+				}
+				else if (w is mLogin)
+					TestSupport.Click(w, "bok");
+			}))
+				go = mFoodDB.mLicenceLogin();
+			Assert.True(go);
+			Assert.Equal(mData.cDemo, mData.dbSnum);
+			Assert.Equal(mData.cDemo, mData.dbUnlock);
+			Assert.Equal(mData.cUsers, mData.dbUsers);
+			Assert.Equal(mData.cGuest, mData.dbUserId);
+			Assert.NotNull(mFoodDB.help);
+			Assert.NotNull(mFoodDB.userae);
+
+			using (mFoodDB main = new mFoodDB())
+			{
+				main.Show();
+				Assert.False(TestSupport.Find<Button>(main, "busers").Enabled);
+				Assert.False(TestSupport.Find<Button>(main, "bloggedin").Enabled);
+				// Each of the three buttons opens the Daily Foods screen on its own view.
+				string[,] views = { { "bdaily", "Daily Foods" }, { "bsummary", "Daily Summary" }, { "bmonthly", "Monthly Summary" } };
+				for (int i = 0; i < 3; i++)
+				{
+					using (Modals m = new Modals(w => {
+						if (w is mDailyFoodsDG) TestSupport.Click(w, "bdone");
+					}))
+					{
+						TestSupport.Click(main, views[i, 0]);
+						Assert.StartsWith(views[i, 1] + " for Guest", m.Seen[0]);
+						Assert.Single(m.Seen);
+					}
+				}
+				main.Close();
+			}
+		}
+
+		[Fact]
+		public void GuestLogsInAgainAfterTheMainWindowCloses()
+		{
+			TestSupport.LoginGuest();
+			using (mFoodDB main = new mFoodDB())
+			{
+				main.Show();
+				main.Close();
+			}
+			using (Modals m = new Modals(null))
+			using (mLogin login = new mLogin())
+			{
+				login.pUID = mData.cGuest;
+				login.pPWD = mData.cGuest;
+				login.Show();
+				TestSupport.Click(login, "bok");
+				Assert.Empty(m.Seen);
+				Assert.Equal(1, login.pRTN);
+			}
+		}
+
+		[Fact]
+		public void CancelAtTheSerialDialogEndsTheStart()
+		{
+			mStart();
+			using (Modals m = new Modals(w => {
+				if (w is mSnum) TestSupport.Click(w, "bcancel");
+			}))
+			{
+				Assert.False(mFoodDB.mLicenceLogin());
+				Assert.Single(m.Seen);
+			}
+		}
+	}
+}
