@@ -335,9 +335,9 @@ namespace FoodDB
 		public static void mCreateDialogs()
 		{
 			help = new mHelp();
-			// Help opens at the top right of the screen (its StartPosition is Manual).
-			Rectangle wa = Screen.PrimaryScreen.WorkingArea;
-			help.Location = new Point(wa.Right - help.Width, wa.Top);
+			// Help opens at the top left of the screen (its StartPosition is Manual).
+			help.Location = Screen.PrimaryScreen.WorkingArea.Location;
+			help.VisibleChanged += new EventHandler(mHelpShown);
 			chart = new mSimpleChart();
 			dailyfoodsae = new mDailyFoodsAE();
 			dailyfoodsselect = new mDailyFoodsSelect();
@@ -345,6 +345,30 @@ namespace FoodDB
 			foodlistselect = new mFoodListSelect();
 			recipefoodsselect = new mRecipeFoodsSelect();
 			userae = new mUserAE();
+			foreach (Form f in new Form[] { chart, dailyfoodsae, dailyfoodsselect, foodlistae, foodlistselect, recipefoodsselect, userae })
+				f.VisibleChanged += new EventHandler(mHidden);
+		}
+
+		/// <summary>
+		/// Mono's ShowDialog disables the other windows and enables them again only when the dialog
+		/// closes, but the dialogs here end by hiding. So when one hides, the window that opened it
+		/// is enabled again.
+		/// </summary>
+		private static void mHidden(object sender, System.EventArgs e)
+		{
+			Form f = (Form)sender;
+			if (!f.Visible && f.Owner != null)
+				f.Owner.Enabled = true;
+		}
+
+		/// <summary>
+		/// Help may have been disabled by a dialog shown earlier (see mHidden), so it is enabled
+		/// whenever it shows.
+		/// </summary>
+		private static void mHelpShown(object sender, System.EventArgs e)
+		{
+			if (help.Visible)
+				help.Enabled = true;
 		}
 
 		[STAThread]
@@ -415,6 +439,7 @@ namespace FoodDB
 		private void mShow(Form f)
 		{
 			mFoodDB.help.Hide();
+			f.VisibleChanged += new EventHandler(mHidden);
 			f.ShowDialog(this);
 			f.Dispose();
 		}

@@ -1,5 +1,5 @@
 // Stand-in for System.Data.OleDb (Mono's throws "OleDb is not implemented"): the members FoodDB calls, on SQLite
-// (Mono.Data.Sqlite) at the Data Source file; SQLite reads this Jet SQL as written; dates are stored as DateFormat text.
+// (Mono.Data.Sqlite) at the Data Source file, which reads this Jet SQL as written; dates are kept as ISO text.
 namespace System.Data.OleDb
 {
 	using System.Collections;
@@ -142,7 +142,7 @@ namespace System.Data.OleDb
 	public sealed class OleDbParameter : DbParameter
 	{
 		// The one text form of a Date value in the database; it sorts in time order and reads back equal.
-		public const string DateFormat = "yyyy-MM-dd HH:mm:ss.FFFFFFF";
+		internal const string DateFormat = "yyyy-MM-dd HH:mm:ss.FFFFFFF";
 
 		private string cName = "";
 		private string cCol = "";

@@ -66,6 +66,7 @@ namespace FoodDB.Tests
 				mFood(w, "Fruits - USDA", "Banana");
 				TestSupport.Find<TextBox>(w, "tservsize").Text = "2";
 				TestSupport.Click(w, "bok");
+				if (w.Visible) TestSupport.Click(w, "bcancel");
 			}));
 
 			Assert.Equal(1, dv.Count);
@@ -124,6 +125,7 @@ namespace FoodDB.Tests
 				TestSupport.Find<TextBox>(w, "tservsize").Text = "4";
 				TestSupport.Find<ComboBox>(w, "tservtype").Text = "Tbsp";
 				TestSupport.Click(w, "bok");
+				if (w.Visible) TestSupport.Click(w, "bcancel");
 			});
 			using (mRecipeFoodsDG f = new mRecipeFoodsDG())
 			{

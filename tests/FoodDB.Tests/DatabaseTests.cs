@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,22 +41,23 @@ namespace FoodDB.Tests
 			return (DataView)TestSupport.Find<DataGrid>(f, "tfooddg").DataSource;
 		}
 
-		// The serving size the next Add or Edit dialog is given.
-		private static string cSize;
-
-		// Answers the Daily Food dialog: a Lunch apple of cSize, then OK.
-		private static Modals mAnswer()
+		// Clicks the button; a Daily Food dialog it opens gets a Lunch apple of that size, then OK.
+		// Returns the windows that opened (a message box on a failed save among them).
+		private static List<string> mClick(Form f, string button, string size)
 		{
-			return new Modals(w => {
+			using (Modals m = new Modals(w => {
 				if (!(w is mDailyFoodsAE)) return;
 				ComboBox meal = TestSupport.Find<ComboBox>(w, "tmeal");
 				meal.SelectedIndex = meal.FindStringExact("Lunch");
 				TestSupport.Find<ComboBox>(w, "tfoodgroup").Text = "Fruits - USDA";
 				TestSupport.Find<ComboBox>(w, "tfoodname").Text = "Apple";
 				TestSupport.Find<ComboBox>(w, "tservtype").Text = "Each";
-				TestSupport.Find<TextBox>(w, "tservsize").Text = cSize;
+				TestSupport.Find<TextBox>(w, "tservsize").Text = size;
 				TestSupport.Click(w, "bok");
-			});
+			})) {
+				TestSupport.Click(f, button);
+				return m.Seen;
+			}
 		}
 
 		[Fact]
@@ -62,32 +65,26 @@ namespace FoodDB.Tests
 		{
 			TestSupport.LoginGuest();
 			mSelectDay(cDay, "180");
-			using (Modals m = mAnswer()) {
-				using (mDailyFoodsDG f = mOpen(1)) {
-					cSize = "2";
-					TestSupport.Click(f, "badd");
-					TestSupport.Click(f, "bduplicate");
-					Assert.Equal(2, mRows(f).Count);
-					TestSupport.Click(f, "bdone");
-				}
-				using (mDailyFoodsDG f = mOpen(1)) {
-					Assert.Equal(2, mRows(f).Count);
-					cSize = "3";
-					TestSupport.Click(f, "bedit");
-					TestSupport.Find<DataGrid>(f, "tfooddg").CurrentCell = new DataGridCell(1, 0);
-					TestSupport.Click(f, "bdelete");
-					TestSupport.Click(f, "bdone");
-				}
-				using (mDailyFoodsDG f = mOpen(1)) {
-					DataView dv = mRows(f);
-					Assert.Equal(1, dv.Count);
-					Assert.Equal(cDay, (DateTime)dv[0]["Day"]);
-					Assert.Equal(3.0, (double)dv[0]["ServingSize"]);
-					Assert.Equal(285.0, (double)dv[0]["Calories"]);
-					TestSupport.Click(f, "bdone");
-				}
-				// Only the add and the edit dialog: no message about a failed save.
-				Assert.Equal(2, m.Seen.Count);
+			using (mDailyFoodsDG f = mOpen(1)) {
+				mClick(f, "badd", "2");
+				TestSupport.Click(f, "bduplicate");
+				Assert.Equal(2, mRows(f).Count);
+				Assert.Empty(mClick(f, "bdone", null));
+			}
+			using (mDailyFoodsDG f = mOpen(1)) {
+				Assert.Equal(2, mRows(f).Count);
+				mClick(f, "bedit", "3");
+				TestSupport.Find<DataGrid>(f, "tfooddg").CurrentCell = new DataGridCell(1, 0);
+				TestSupport.Click(f, "bdelete");
+				Assert.Empty(mClick(f, "bdone", null));
+			}
+			using (mDailyFoodsDG f = mOpen(1)) {
+				DataView dv = mRows(f);
+				Assert.Single(dv);
+				Assert.Equal(cDay, (DateTime)dv[0]["Day"]);
+				Assert.Equal(3.0, (double)dv[0]["ServingSize"]);
+				Assert.Equal(285.0, (double)dv[0]["Calories"]);
+				TestSupport.Click(f, "bdone");
 			}
 		}
 
@@ -95,13 +92,10 @@ namespace FoodDB.Tests
 		private static void mEat(DateTime day, string weight, params string[] sizes)
 		{
 			mSelectDay(day, weight);
-			using (mAnswer())
 			using (mDailyFoodsDG f = mOpen(1)) {
-				foreach (string size in sizes) {
-					cSize = size;
-					TestSupport.Click(f, "badd");
-				}
-				TestSupport.Click(f, "bdone");
+				foreach (string size in sizes)
+					mClick(f, "badd", size);
+				Assert.Empty(mClick(f, "bdone", null));
 			}
 		}
 
@@ -153,7 +147,8 @@ namespace FoodDB.Tests
 			h.pHelpId = 12;
 			h.Hide();
 			h.Show();
-			Application.DoEvents();
+			// Brought to the front, as the window manager does on Show.
+			typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(h, new object[] { EventArgs.Empty });
 			Assert.Equal("Recipe Foods", TestSupport.Find<Label>(h, "ltitle").Text);
 			Assert.StartsWith("This window lists the foods of the current recipe", TestSupport.Find<RichTextBox>(h, "rtext").Text);
 			h.Hide();

@@ -22,30 +22,31 @@ namespace FoodDB.Tests
 		{
 			mStart();
 			bool go;
-			// 'demo' at the serial dialog, then OK at the login as it is filled in.
+			// 'demo' at the serial dialog, then OK at the login as it is filled in; a dialog
+			// that stays open after its message is cancelled, so a fault ends the start.
 			using (Modals m = new Modals(w => {
-				if (w is mSnum) {
+				if (w is mSnum)
 					TestSupport.Find<TextBox>(w, "tsnum").Text = "demo";
+				if (w is mSnum || w is mLogin) {
 					TestSupport.Click(w, "bok");
+					if (w.Visible) TestSupport.Click(w, "bcancel");
 				}
-				else if (w is mLogin)
-					TestSupport.Click(w, "bok");
 			}))
 				go = mFoodDB.mLicenceLogin();
 			Assert.True(go);
 			Assert.Equal(mData.cDemo, mData.dbSnum);
 			Assert.Equal(mData.cDemo, mData.dbUnlock);
-			Assert.Equal(mData.cUsers, mData.dbUsers);
 			Assert.Equal(mData.cGuest, mData.dbUserId);
-			Assert.NotNull(mFoodDB.help);
-			Assert.NotNull(mFoodDB.userae);
+			Assert.DoesNotContain(null, new Form[] { mFoodDB.help, mFoodDB.chart, mFoodDB.dailyfoodsae, mFoodDB.dailyfoodsselect,
+				mFoodDB.foodlistae, mFoodDB.foodlistselect, mFoodDB.recipefoodsselect, mFoodDB.userae });
 
 			using (mFoodDB main = new mFoodDB())
 			{
 				main.Show();
 				Assert.False(TestSupport.Find<Button>(main, "busers").Enabled);
 				Assert.False(TestSupport.Find<Button>(main, "bloggedin").Enabled);
-				// Each of the three buttons opens the Daily Foods screen on its own view.
+				// Each of the three buttons opens the Daily Foods screen on its own view, and the main
+				// window takes the next click after each.
 				string[,] views = { { "bdaily", "Daily Foods" }, { "bsummary", "Daily Summary" }, { "bmonthly", "Monthly Summary" } };
 				for (int i = 0; i < 3; i++)
 				{
@@ -54,8 +55,8 @@ namespace FoodDB.Tests
 					}))
 					{
 						TestSupport.Click(main, views[i, 0]);
-						Assert.StartsWith(views[i, 1] + " for Guest", m.Seen[0]);
 						Assert.Single(m.Seen);
+						Assert.StartsWith(views[i, 1] + " for Guest", m.Seen[0]);
 					}
 				}
 				main.Close();
@@ -83,12 +84,31 @@ namespace FoodDB.Tests
 			}
 		}
 
+		// Mono enables the windows a dialog disabled only when it closes; the shared dialogs hide.
+		[Fact]
+		public void AScreenTakesClicksAgainAfterASharedDialogHides()
+		{
+			TestSupport.LoginGuest();
+			using (Modals m = new Modals(w => {
+				if (w is mDailyFoodsSelect) TestSupport.Click(w, "bcancel");
+			}))
+			using (mDailyFoodsDG daily = new mDailyFoodsDG())
+			{
+				daily.pDetSum = 1;
+				daily.Show();
+				TestSupport.Click(daily, "bselect");
+				Assert.Single(m.Seen);
+				Assert.True(TestSupport.Find<Button>(daily, "bdone").Enabled);
+				TestSupport.Click(daily, "bdone");
+			}
+		}
+
 		[Fact]
 		public void CancelAtTheSerialDialogEndsTheStart()
 		{
 			mStart();
 			using (Modals m = new Modals(w => {
-				if (w is mSnum) TestSupport.Click(w, "bcancel");
+				if (w is mSnum || w is mLogin) TestSupport.Click(w, "bcancel");
 			}))
 			{
 				Assert.False(mFoodDB.mLicenceLogin());

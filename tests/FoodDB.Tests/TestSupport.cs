@@ -92,6 +92,7 @@ namespace FoodDB.Tests
 				target.BeginInvoke((MethodInvoker)delegate
 				{
 					if (answer != null) answer(target);
+					if (!target.Visible) handled.Remove(target);
 					if (target.GetType().Name == "MessageBoxForm" && target.Visible)
 						target.DialogResult = DialogResult.OK;
 				});
