@@ -264,7 +264,8 @@ namespace FoodDB
 			if (tday.Text.Length > 0)
 			{
 				// A day typed but not matched to a list entry has index -1, so its weight is
-				// blanked and left editable.
+				// blanked and left editable, unless it is the stored current day, whose weight
+				// stays shown.
 				int lsel = tday.SelectedIndex;				// current selection
 				if (lsel >= 0)
 				{
@@ -277,7 +278,7 @@ namespace FoodDB
 						tweight.ReadOnly = true;
 					}
 				}
-				else
+				else if (tday.Text != mData.dbCurrDay)
 				{
 					tweight.ReadOnly = false;
 					tweight.Text = "";

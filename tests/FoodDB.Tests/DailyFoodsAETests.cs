@@ -69,7 +69,7 @@ namespace FoodDB.Tests
 				if (w.Visible) TestSupport.Click(w, "bcancel");
 			}));
 
-			Assert.Equal(1, dv.Count);
+			Assert.Single(dv);
 			DataRowView r = dv[0];
 			Assert.Equal(cDay, (DateTime)r["Day"]);
 			Assert.Equal("Dinner", r["Meal"]);
@@ -106,7 +106,7 @@ namespace FoodDB.Tests
 			Assert.Equal(new string[] { "Select the Day", "Add a Daily Food",
 				"Please enter a serving size greater than 0.",
 				"This serving type cannot be converted to the food's listed serving.  Please re-enter." }, m.Seen.ToArray());
-			Assert.Equal(0, dv.Count);
+			Assert.Empty(dv);
 		}
 
 		[Fact]
@@ -141,7 +141,7 @@ namespace FoodDB.Tests
 			{
 				g.Show();
 				DataView dv = mRows(g);
-				Assert.Equal(1, dv.Count);
+				Assert.Single(dv);
 				Assert.Equal("Cocoa", dv[0]["RecipeName"]);
 				Assert.Equal("Tbsp", dv[0]["ServingType"]);
 				// 4 Tbsp = 12 tsp, a quarter of the listed 48 tsp cup: 122 calories, 115 mg sodium.

@@ -66,7 +66,7 @@ namespace FoodDB.Tests
 				f.Show();
 				TestSupport.Click(f, "bselect");
 				TestSupport.Click(f, "badd");
-				Assert.Equal(1, ((DataView)TestSupport.Find<DataGrid>(f, "tfooddg").DataSource).Count);
+				Assert.Single((DataView)TestSupport.Find<DataGrid>(f, "tfooddg").DataSource);
 				TestSupport.Click(f, "bdone");
 			}
 			m.Dispose();
@@ -161,30 +161,45 @@ namespace FoodDB.Tests
 			Directory.Delete(dir, true);
 		}
 
+		// Opens Select the Day, runs the user's steps on its day and weight boxes, clicks Done and
+		// returns the messages shown.
+		private static string[] mSelectDay(Action<ComboBox, TextBox> steps)
+		{
+			Modals m = new Modals(null);
+			using (mDailyFoodsSelect f = new mDailyFoodsSelect()) {
+				f.Show();
+				steps(TestSupport.Find<ComboBox>(f, "tday"), TestSupport.Find<TextBox>(f, "tweight"));
+				TestSupport.Click(f, "bdone");
+			}
+			m.Dispose();
+			return m.Seen.ToArray();
+		}
+
 		[Fact]
-		public void DayPickedFromTheListKeepsItsStoredWeight()
+		public void StoredDayKeepsItsWeightWhenTheFocusLeavesTheDayBox()
 		{
 			TestSupport.LoginGuest();
 			DateTime day = new DateTime(2024, 3, 1);
 			mSql("INSERT INTO [tDay] ([DayID], [UserId], [Day], [Weight], [Meal], [MealOrder], " + cNut + ") VALUES (?, ?, ?, 180.5, 'Lunch', 2, 95, 0.3, 0.1, 0.1, 0, 0, 2, 25.1, 4.4, 18.9, 0.5)",
 				mData.mLastDayID() + 1, mData.cGuest, day);
-			Modals m = new Modals(null);
-			using (mDailyFoodsSelect f = new mDailyFoodsSelect()) {
-				f.Show();
-				ComboBox tday = TestSupport.Find<ComboBox>(f, "tday");
-				TextBox tweight = TestSupport.Find<TextBox>(f, "tweight");
+			string today = DateTime.Today.ToShortDateString();
+			// A new day, with no foods yet, becomes the current day with its weight.
+			Assert.Empty(mSelectDay((tday, tweight) => { tday.Text = today; tweight.Text = "170"; }));
+			// Shown again, its weight stays when the focus moves from the day box to Done.
+			Assert.Empty(mSelectDay((tday, tweight) => {
+				Assert.Equal("170", tweight.Text);
 				tday.Focus();
-				// The user picks the day in the list: Select moves the focus on to Done.
+				tday.Parent.Controls["bdone"].Focus();
+				Assert.Equal("170", tweight.Text);
+			}));
+			// A day picked in the list shows its weight: Select moves the focus on to Done.
+			Assert.Empty(mSelectDay((tday, tweight) => {
+				tday.Focus();
 				tday.SelectedIndex = 0;
 				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tday, new object[] { EventArgs.Empty });
-				Application.DoEvents();
 				Assert.Equal("180.5", tweight.Text);
 				Assert.True(tweight.ReadOnly);
-				TestSupport.Click(f, "bdone");
-				Assert.False(f.Visible);
-			}
-			m.Dispose();
-			Assert.Empty(m.Seen);
+			}));
 			Assert.Equal(day.ToShortDateString(), mData.dbCurrDay);
 			Assert.Equal(180.5, mData.dbCurrWt);
 		}
@@ -202,7 +217,7 @@ namespace FoodDB.Tests
 			}
 			using (mFoodListSelect f = new mFoodListSelect()) {
 				f.Show();
-				Assert.Equal(1, TestSupport.Find<ComboBox>(f, "tfoodname").Items.Count);
+				Assert.Single(TestSupport.Find<ComboBox>(f, "tfoodname").Items);
 				TestSupport.Click(f, "bdelete");
 			}
 			m.Dispose();
