@@ -543,9 +543,11 @@ namespace FoodDB
 					if (lss > 0)
 						vratio = vss / lss;
 				}
-				else if (lss * mData.mGetServingFactor(lst) > 0)
+				else
 				{
-					vratio = (vss * mData.mGetServingFactor(servType)) / (lss * mData.mGetServingFactor(lst));
+					double lf = mData.mGetServingFactor(lst);
+					if (lss * lf > 0)
+						vratio = (vss * mData.mGetServingFactor(servType)) / (lss * lf);
 				}
 			}
 			if (vratio <= 0)
