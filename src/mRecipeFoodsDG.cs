@@ -974,6 +974,10 @@ namespace FoodDB
 			// Changes are saved and all data released before the chart opens, so the chart reads
 			// the saved recipe. The data is loaded again afterwards.
 			mSetData();
+			if (xDirty>0) {
+				mUpdateFoods();
+				xDirty=0;
+			}
 			mCloseData();
 			mFoodDB.chart.pDM=3;
 			mFoodDB.chart.pRN=mData.dbCurrRN;

@@ -334,6 +334,7 @@ namespace FoodDB
 			{
 				trecipename.Text = "";
 				mData.dbCurrRN = "";
+				mData.mSetUserRn();
 			}
 
 			lnote.Text = "";

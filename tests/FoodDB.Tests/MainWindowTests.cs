@@ -84,6 +84,25 @@ namespace FoodDB.Tests
 			}
 		}
 
+		[Fact]
+		public void AboutShowsTheDemoLicence()
+		{
+			TestSupport.LoginGuest();
+			string[] shown = null;
+			using (Modals m = new Modals(w => {
+				if (!(w is mAbout)) return;
+				shown = new string[] { TestSupport.Find<Label>(w, "lsnum").Text, TestSupport.Find<Label>(w, "lusers").Text, TestSupport.Find<Label>(w, "lunlock").Text };
+				TestSupport.Click(w, "bdone");
+			}))
+			using (mFoodDB main = new mFoodDB())
+			{
+				main.Show();
+				TestSupport.Click(main, "babout");
+				main.Close();
+			}
+			Assert.Equal(new string[] { "DEMO", "1", "locked" }, shown);
+		}
+
 		// Mono enables the windows a dialog disabled only when it closes; the shared dialogs hide.
 		[Fact]
 		public void AScreenTakesClicksAgainAfterASharedDialogHides()

@@ -36,11 +36,11 @@ namespace FoodDB.Tests
 			}
 		}
 
-		// A recipe of one apple owned by that user.
-		private static void mRecipe(string user, string name)
+		// A recipe of one food (an apple unless given) owned by that user.
+		private static void mRecipe(string user, string name, string food = cApple)
 		{
 			mSql("INSERT INTO [tRecipeName] ([RecipeName], [UserId]) VALUES (?, ?)", name, user);
-			mSql("INSERT INTO [tRecipe] ([RecipeID], [UserId], [RecipeName], [FoodGroup], [FoodName], [ServingSize], [ServingType], " + cNut + ") VALUES (?, ?, ?, " + cApple + ")",
+			mSql("INSERT INTO [tRecipe] ([RecipeID], [UserId], [RecipeName], [FoodGroup], [FoodName], [ServingSize], [ServingType], " + cNut + ") VALUES (?, ?, ?, " + food + ")",
 				mData.mLastRecipeID() + 1, user, name);
 		}
 
@@ -53,7 +53,21 @@ namespace FoodDB.Tests
 					TestSupport.Click(w, "bdone");
 				}
 				if (w is mDailyFoodsAE) TestSupport.Click(w, "bcancel");
+				if (w is mSimpleChart) TestSupport.Click(w, "bdone");
 			});
+		}
+
+		// Opens the Recipes screen, clicks those buttons and returns its title before Done.
+		private static string mRecipeScreen(params string[] buttons)
+		{
+			using (mRecipeFoodsDG f = new mRecipeFoodsDG()) {
+				f.Show();
+				foreach (string b in buttons)
+					TestSupport.Click(f, b);
+				string title = f.Text;
+				TestSupport.Click(f, "bdone");
+				return title;
+			}
 		}
 
 		[Fact]
@@ -80,17 +94,49 @@ namespace FoodDB.Tests
 			mRecipe(mData.cGuest, "Pie");
 			Modals m = mRecipeAnswer("Pie");
 			// Calc marks the recipe changed, so Done saves it: first as a new food, then again.
-			for (int i = 0; i < 2; i++)
-				using (mRecipeFoodsDG f = new mRecipeFoodsDG()) {
-					f.Show();
-					if (i == 0) TestSupport.Click(f, "bselect");
-					TestSupport.Click(f, "bcalcserv");
-					TestSupport.Click(f, "bdone");
-				}
+			mRecipeScreen("bselect", "bcalcserv");
+			mRecipeScreen("bcalcserv");
 			m.Dispose();
 			Assert.Equal(new string[] { "Select a Recipe" }, m.Seen.ToArray());
 			Assert.Equal(1L, Convert.ToInt64(mSql("SELECT COUNT(*) FROM [tFoods] WHERE ([FoodGroup]='Recipes') AND ([FoodName]='Pie')")));
 			Assert.Equal(mData.cGuest, mSql("SELECT [UserId] FROM [tFoods] WHERE ([FoodGroup]='Recipes') AND ([FoodName]='Pie')"));
+		}
+
+		[Fact]
+		public void GraphKeepsTheRecipesComputedServing()
+		{
+			TestSupport.LoginGuest();
+			mRecipe(mData.cGuest, "Soup", "'Dairy and Eggs - USDA', 'Milk reduced fat', 2, 'Cup', 122, 4.8, 3.1, 0.2, 1.4, 20, 115, 11.7, 0, 12.3, 8.1");
+			Modals m = mRecipeAnswer("Soup");
+			mRecipeScreen("bselect", "bcalcserv", "bgraph");
+			m.Dispose();
+			Assert.Equal("Select a Recipe", m.Seen[0]);
+			Assert.Equal(2, m.Seen.Count);
+			Assert.Equal(2.0, Convert.ToDouble(mSql("SELECT [ServingSize] FROM [tFoods] WHERE ([FoodGroup]='Recipes') AND ([FoodName]='Soup')")));
+			Assert.Equal("Cup", mSql("SELECT [ServingType] FROM [tFoods] WHERE ([FoodGroup]='Recipes') AND ([FoodName]='Soup')"));
+		}
+
+		[Fact]
+		public void DeletedRecipeIsNoLongerCurrent()
+		{
+			TestSupport.LoginGuest();
+			mRecipe(mData.cGuest, "Pie");
+			Modals m = mRecipeAnswer("Pie");
+			mRecipeScreen("bselect", "bcalcserv");
+			m.Dispose();
+			// Select the Recipe: the current recipe is deleted, then the dialog is cancelled.
+			m = new Modals(w => {
+				if (!(w is mRecipeFoodsSelect)) return;
+				TestSupport.Find<ComboBox>(w, "trecipename").Text = "Pie";
+				TestSupport.Click(w, "bdelete");
+				TestSupport.Click(w, "bcancel");
+			});
+			string title = mRecipeScreen("bselect");
+			m.Dispose();
+			Assert.Equal("Recipe Foods for ", title);
+			Assert.Equal("Recipe Foods for ", mRecipeScreen());
+			Assert.Equal("", mData.dbCurrRN);
+			Assert.Equal(95.0, Convert.ToDouble(mSql("SELECT [Calories] FROM [tFoods] WHERE ([FoodGroup]='Recipes') AND ([FoodName]='Pie')")));
 		}
 
 		// Import (im "im") or export (im "ex") of one kind ("daily", "recipe" or "system") on the
