@@ -10,6 +10,7 @@ namespace FoodDB.Tests
 {
 	/// <summary>
 	/// Faults mended on the screens: recipe ownership on Add and on saving the recipe food, the
+	/// recipe's serving kept over its graph, a deleted recipe no longer current, the
 	/// mark on an imported food that replaces another user's, the weight of a day picked from the
 	/// list, deleting a food group that holds one food, and importing a file with no rows.
 	/// </summary>
