@@ -718,9 +718,13 @@ namespace FoodDB
             {
                 mData.mErrorMsg(0, "undefined error", "mDailyFoodsDG");
             }
-            // If Fill failed, the table with this name may not exist and the steps below depend on
-            // it.
+            // If Fill failed, the table with this name does not exist, so the screen closes.
             dt = ds.Tables[dbtb];
+            if (dt == null)
+            {
+                this.Close();
+                return;
+            }
             dv = new System.Data.DataView(dt);
             // The view starts read-only. Each editing handler turns on only the permission it
             // needs and turns it off again afterwards.

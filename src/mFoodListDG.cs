@@ -329,8 +329,8 @@ namespace FoodDB
 			ds =new DataSet();
 			try
 			{
-				// If the fill fails the error is shown and the table may not exist, so the lines
-				// below can then fail on a null table.
+				// If the fill fails the error is shown and the table does not exist, so the
+				// screen closes.
 				da.Fill(ds,mData.ctFoods);
 			}
 			catch (Exception e)
@@ -342,6 +342,11 @@ namespace FoodDB
 				mData.mErrorMsg(0,"undefined error","mFoodListDG");
 			}
 			dt =ds.Tables[mData.ctFoods];
+			if (dt==null)
+			{
+				this.Close();
+				return;
+			}
 			dv =new DataView(dt);
 			// The view is kept read-only so the grid cannot change rows directly. Each handler
 			// opens only the permission it needs, makes its change in code, then closes it again.

@@ -399,9 +399,11 @@ namespace FoodDB
 										mData.mErrorMsg(0, "undefined error", "mImportExport");
 									}
 
-									// If the Fill above failed, the error is only shown, and the
-									// code carries on with whatever table the DataSet holds.
+									// If the Fill above failed, the DataSet holds no table, and the
+									// import ends with the screen still open.
 									myrTable = myrDataSet.Tables[fType];
+									if (myrTable == null)
+										return;
 
 									// New DayID values continue from the highest one reported by
 									// mLastDayID. For example, if it returns 120 and the file
@@ -571,6 +573,8 @@ namespace FoodDB
 									}
 
 									myrTable = myrDataSet.Tables[fType];
+									if (myrTable == null)
+										return;
 
 									// Recipe rows get fresh RecipeID values after mLastRecipeID in
 									// the same way, one per row, starting at the last ID plus one.
@@ -720,6 +724,8 @@ namespace FoodDB
 									}
 
 									myrTable = myrDataSet.Tables[fType];
+									if (myrTable == null)
+										return;
 
 									// Duplicates are detected by the FoodGroup and FoodName pair
 									// alone, across all users, because the select has no UserId

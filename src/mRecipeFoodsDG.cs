@@ -773,9 +773,12 @@ namespace FoodDB
 			catch {
 				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG");
 			}
-			// If Fill threw, ds has no table by this name, so dt is null and the DataView and the
-			// summing below fail.
+			// If Fill threw, ds has no table by this name, so the screen closes.
 			dt=ds.Tables[vs1];
+			if (dt==null) {
+				Close();
+				return;
+			}
 			dv=new DataView(dt);
 			dv.AllowDelete=false;
 			dv.AllowEdit=false;
@@ -1297,9 +1300,10 @@ namespace FoodDB
 			catch {
 				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG-mUpdateFoods");
 			}
-			// If Fill failed above, the table may not exist and xdt can be null; the error message
-			// is shown but execution still continues.
+			// If Fill failed above, the table does not exist, and the recipe food is not written.
 			DataTable xdt=xds.Tables[vs3];
+			if (xdt==null)
+				return;
 			// With no matching food row, a new one is added; otherwise the first match is
 			// overwritten in place. Either way it is owned by the current user.
 			if (xdt.Rows.Count==0) {

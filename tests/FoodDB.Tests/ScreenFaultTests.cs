@@ -12,7 +12,8 @@ namespace FoodDB.Tests
 	/// Faults mended on the screens: recipe ownership on Add and on saving the recipe food, the
 	/// recipe's serving kept over its graph, a deleted recipe no longer current, the
 	/// mark on an imported food that replaces another user's, the weight of a day picked from the
-	/// list, deleting a food group that holds one food, and importing a file with no rows.
+	/// list, deleting a food group that holds one food, importing a file with no rows, and a screen
+	/// whose data cannot be read.
 	/// </summary>
 	public class ScreenFaultTests
 	{
@@ -138,6 +139,33 @@ namespace FoodDB.Tests
 			Assert.Equal("Recipe Foods for ", mRecipeScreen());
 			Assert.Equal("", mData.dbCurrRN);
 			Assert.Equal(95.0, Convert.ToDouble(mSql("SELECT [Calories] FROM [tFoods] WHERE ([FoodGroup]='Recipes') AND ([FoodName]='Pie')")));
+		}
+
+		[Fact]
+		public void ScreenThatCannotReadItsDataClosesAfterTheError()
+		{
+			TestSupport.LoginGuest();
+			mSql("DROP VIEW [qDailySummary]");
+			mSql("DROP TABLE [tFoods]");
+			bool about = false;
+			Modals m = new Modals(w => {
+				if (!(w is mAbout)) return;
+				about = true;
+				TestSupport.Click(w, "bdone");
+			});
+			// Each screen shows the error and closes, and the main window takes the next click.
+			using (mFoodDB main = new mFoodDB()) {
+				main.Show();
+				TestSupport.Click(main, "bsummary");
+				TestSupport.Click(main, "bfoodlist");
+				TestSupport.Click(main, "babout");
+				main.Close();
+			}
+			m.Dispose();
+			Assert.Equal(3, m.Seen.Count);
+			Assert.EndsWith("no such table: qDailySummary", m.Seen[0]);
+			Assert.EndsWith("no such table: tFoods", m.Seen[1]);
+			Assert.True(about);
 		}
 
 		// Import (im "im") or export (im "ex") of one kind ("daily", "recipe" or "system") on the
