@@ -427,7 +427,7 @@ namespace FoodDB
 		private void mComplete(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// Backspace, Tab, Enter, Shift and Control are let through without completing.
-			if (e.KeyValue == 8 || e.KeyValue == 9 || e.KeyValue == 13 || e.KeyValue == 16 || e.KeyValue == 17)
+			if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey)
 			{
 				return;
 			}

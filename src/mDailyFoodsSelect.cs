@@ -297,7 +297,7 @@ namespace FoodDB
 		/// </summary>
 		private void mDYchange(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyValue == 8 || e.KeyValue == 9 || e.KeyValue == 13 || e.KeyValue == 16 || e.KeyValue == 17)
+			if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey)
 				return;
 
 			string currtext = tday.Text;

@@ -261,7 +261,7 @@ namespace FoodDB
 		{
 			// Skips the Backspace, Tab, Enter, Shift and Control key values, so deleting text or
 			// moving focus does not re-complete what the user just removed.
-			if (e.KeyValue == 8 || e.KeyValue == 9 || e.KeyValue == 13 || e.KeyValue == 16 || e.KeyValue == 17) {
+			if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey) {
 				return;
 			}
 			string tin = this.tfoodgroup.Text;
@@ -306,7 +306,7 @@ namespace FoodDB
 		private void mFNchange(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// Same skipped keys as the Food Group box, for the same reason.
-			if (e.KeyValue == 8 || e.KeyValue == 9 || e.KeyValue == 13 || e.KeyValue == 16 || e.KeyValue == 17) {
+			if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey) {
 				return;
 			}
 			string tin = this.tfoodname.Text;

@@ -416,8 +416,8 @@ namespace FoodDB {
 		// Sets focus to password when ENTER key is pressed.
 		// ----------------------------------------------------------------------*
 		private void mUIDkeyup(object sender, System.Windows.Forms.KeyEventArgs e) {
-			// Key value 13 is Enter. It moves focus rather than submitting the form.
-			if (e.KeyValue == 13) {
+			// Enter moves focus rather than submitting the form.
+			if (e.KeyCode == Keys.Enter) {
 				tpassword.Focus();
 				}
 			// END mUIDkeyup ----------------------------------------------------*
@@ -437,7 +437,7 @@ namespace FoodDB {
 		private void mPWDkeyup(object sender, System.Windows.Forms.KeyEventArgs e) {
 			// Enter in the password box moves focus to OK. A second Enter then activates the
 			// button.
-			if (e.KeyValue == 13) {
+			if (e.KeyCode == Keys.Enter) {
 				bok.Focus();
 				}
 			// END mPWDkeyup ----------------------------------------------------*

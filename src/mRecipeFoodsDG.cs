@@ -720,11 +720,11 @@ namespace FoodDB
 			// The key codes for Backspace, Tab, Enter, Shift and Control are let through without
 			// autocomplete, so the user can delete or move without the typed text being filled out
 			// again.
-			if (e.KeyValue==8 ||
-			    e.KeyValue==9 ||
-				e.KeyValue==13 ||
-				e.KeyValue==16 ||
-				e.KeyValue==17
+			if (e.KeyCode==Keys.Back ||
+			    e.KeyCode==Keys.Tab ||
+				e.KeyCode==Keys.Enter ||
+				e.KeyCode==Keys.ShiftKey ||
+				e.KeyCode==Keys.ControlKey
 			   ) {
 				return;
 			}

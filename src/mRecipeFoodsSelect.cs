@@ -231,9 +231,9 @@ namespace FoodDB
 
 		private void mRNchange ( object sender, KeyEventArgs e )
 		{
-			// Keys 8, 9, 13, 16 and 17 (backspace, tab, enter, shift, ctrl) skip autocomplete, so
+			// Backspace, Tab, Enter, Shift and Ctrl skip autocomplete, so
 			// backspace can shorten the text instead of the completion being put back at once.
-			if ( e.KeyValue == 8 || e.KeyValue == 9 || e.KeyValue == 13 || e.KeyValue == 16 || e.KeyValue == 17 )
+			if ( e.KeyCode == Keys.Back || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey )
 				return;
 			
 			string txt = trecipename.Text;
