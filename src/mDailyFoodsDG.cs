@@ -1113,7 +1113,7 @@ namespace FoodDB
                 // Loads the last-used meal, group, food, serving size and serving type so the
                 // dialog opens with them.
                 mData.mGetUserCmCgCnCsCt();
-                FoodDB.mFoodDB.dailyfoodsae.pAE = 1;
+                FoodDB.mFoodDB.dailyfoodsae.pAE = (int)mData.mAddEdt.Add;
                 FoodDB.mFoodDB.dailyfoodsae.pFR = 0;
                 FoodDB.mFoodDB.dailyfoodsae.pCOL = 0;
                 FoodDB.mFoodDB.dailyfoodsae.pMealType = mData.dbCurrMT;
@@ -1122,9 +1122,9 @@ namespace FoodDB
                 FoodDB.mFoodDB.dailyfoodsae.pServingSize = mData.dbCurrSS;
                 FoodDB.mFoodDB.dailyfoodsae.pServingType = mData.dbCurrST;
                 FoodDB.mFoodDB.dailyfoodsae.ShowDialog(this);
-                // Only a result of 1 from the entry dialog changes the table. Any other result
+                // Only an OK result from the entry dialog changes the table. Any other result
                 // leaves it as it was.
-                if (FoodDB.mFoodDB.dailyfoodsae.pRTN == 1)
+                if (FoodDB.mFoodDB.dailyfoodsae.pRTN == (int)mData.mDialogResult.OK)
                 {
                     dv.AllowNew = true;
                     dv.AllowEdit = true;
@@ -1189,7 +1189,7 @@ namespace FoodDB
                     // The grid's row number indexes the sorted view, so it picks the same row the
                     // user sees.
                     rv = dv[tfooddg.CurrentCell.RowNumber];
-                    FoodDB.mFoodDB.dailyfoodsae.pAE = 2;
+                    FoodDB.mFoodDB.dailyfoodsae.pAE = (int)mData.mAddEdt.Edit;
                     FoodDB.mFoodDB.dailyfoodsae.pFR = 0;
                     // Passes the clicked column so the dialog can start at that field.
                     FoodDB.mFoodDB.dailyfoodsae.pCOL = tfooddg.CurrentCell.ColumnNumber;
@@ -1199,7 +1199,7 @@ namespace FoodDB
                     FoodDB.mFoodDB.dailyfoodsae.pServingSize = double.Parse(rv["ServingSize"].ToString());
                     FoodDB.mFoodDB.dailyfoodsae.pServingType = rv["ServingType"].ToString();
                     FoodDB.mFoodDB.dailyfoodsae.ShowDialog(this);
-                    if (FoodDB.mFoodDB.dailyfoodsae.pRTN == 1)
+                    if (FoodDB.mFoodDB.dailyfoodsae.pRTN == (int)mData.mDialogResult.OK)
                     {
                         dv.AllowEdit = true;
                         rv.BeginEdit();

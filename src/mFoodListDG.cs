@@ -501,7 +501,7 @@ namespace FoodDB
 			// refreshed at the end of every handler.
 			if (mData.dbUserSec !=mData.csGuest) 
 			{
-				mFoodDB.foodlistae.pAE  =1; //Add
+				mFoodDB.foodlistae.pAE  =(int)mData.mAddEdt.Add;
 				mFoodDB.foodlistae.pCOL =0; //Not used
 				mFoodDB.foodlistae.pFoodGroup     =mData.mCheckFoodGroup(mData.dbFoodGroup);
 				mFoodDB.foodlistae.pFoodName      =mData.mCheckFoodName(mData.dbFoodGroup,mData.dbFoodName);
@@ -519,9 +519,9 @@ namespace FoodDB
 				mFoodDB.foodlistae.pSugar         =0;
 				mFoodDB.foodlistae.pProtien       =0;
 				mFoodDB.foodlistae.ShowDialog(this);
-				// The row is only added when the dialog returns 1; any other value leaves the data
+				// The row is only added when the dialog returns OK; any other value leaves the data
 				// unchanged.
-				if (mFoodDB.foodlistae.pRTN == 1)
+				if (mFoodDB.foodlistae.pRTN == (int)mData.mDialogResult.OK)
 				{
 					dv.AllowNew  =true;
 					dv.AllowEdit =true;
@@ -581,7 +581,7 @@ namespace FoodDB
 					if (rv3["UserId"].ToString()==mData.dbUserId)
 					{
 						rv =dv[tfooddg.CurrentCell.RowNumber];
-						mFoodDB.foodlistae.pAE    =2; //Edit
+						mFoodDB.foodlistae.pAE    =(int)mData.mAddEdt.Edit;
 						// The clicked column is passed so the edit dialog can start on that field.
 						mFoodDB.foodlistae.pCOL   =tfooddg.CurrentCell.ColumnNumber;
 						mFoodDB.foodlistae.pFoodGroup      =rv["FoodGroup"].ToString();
@@ -604,7 +604,7 @@ namespace FoodDB
         
 						mFoodDB.foodlistae.ShowDialog(this);
                 
-						if (mFoodDB.foodlistae.pRTN == 1)
+						if (mFoodDB.foodlistae.pRTN == (int)mData.mDialogResult.OK)
 						{
 							dv.AllowEdit =true;
 							rv.BeginEdit();

@@ -1020,7 +1020,7 @@ namespace FoodDB
             }
 			mData.mGetUserRn();
 			if (mData.dbCurrRN.Length>0) {
-				mFoodDB.dailyfoodsae.pAE=1;
+				mFoodDB.dailyfoodsae.pAE=(int)mData.mAddEdt.Add;
 				mFoodDB.dailyfoodsae.pFR=1;
 				mFoodDB.dailyfoodsae.pCOL=0;
 				mFoodDB.dailyfoodsae.pRecipeName=mData.dbCurrRN;
@@ -1029,7 +1029,7 @@ namespace FoodDB
 				mFoodDB.dailyfoodsae.pServingSize=mData.dbCurrSS;
 				mFoodDB.dailyfoodsae.pServingType=mData.dbCurrST;
 				mFoodDB.dailyfoodsae.ShowDialog(this);
-				if (mFoodDB.dailyfoodsae.pRTN==1) {
+				if (mFoodDB.dailyfoodsae.pRTN==(int)mData.mDialogResult.OK) {
 					dv.AllowNew=true;
 					dv.AllowEdit=true;
 					rv=dv.AddNew();
@@ -1087,7 +1087,7 @@ namespace FoodDB
 					// duplicated.
 					if (rv3["UserId"].ToString() == mData.dbUserId) {
 						rv = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
-						mFoodDB.dailyfoodsae.pAE=2;
+						mFoodDB.dailyfoodsae.pAE=(int)mData.mAddEdt.Edit;
 						mFoodDB.dailyfoodsae.pFR=1;
 						mFoodDB.dailyfoodsae.pCOL=tfooddg.CurrentCell.ColumnNumber;
 						mFoodDB.dailyfoodsae.pRecipeName=rv["RecipeName"].ToString();
@@ -1096,7 +1096,7 @@ namespace FoodDB
 						mFoodDB.dailyfoodsae.pServingSize=double.Parse(rv["ServingSize"].ToString());
 						mFoodDB.dailyfoodsae.pServingType=rv["ServingType"].ToString();
 						mFoodDB.dailyfoodsae.ShowDialog(this);
-						if (mFoodDB.dailyfoodsae.pRTN==1) {
+						if (mFoodDB.dailyfoodsae.pRTN==(int)mData.mDialogResult.OK) {
 							dv.AllowEdit=true;
 							rv.BeginEdit();
 							rv["UserId"]=mData.dbUserId;

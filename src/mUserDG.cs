@@ -308,14 +308,14 @@ namespace FoodDB {
          // check the user limit, not counting the admin and guest users
          if (dv.Count-2 < mData.dbUsers) {
             cBtn = 1;
-            mFoodDB.userae.pAE = 1;
+            mFoodDB.userae.pAE = (int)mData.mAddEdt.Add;
             mFoodDB.userae.pCOL = 0;
             mFoodDB.userae.pNAM = "";                  // initialize the fields
             mFoodDB.userae.pUID = "";
             mFoodDB.userae.pPWD = "";
             mFoodDB.userae.pSEC = mData.csUser;
             mFoodDB.userae.ShowDialog(this);
-            if (mFoodDB.userae.pRTN == 1) {
+            if (mFoodDB.userae.pRTN == (int)mData.mDialogResult.OK) {
                dv.AllowNew  = true;
                dv.AllowEdit = true;
                rv = dv.AddNew();                       // set up and update the new row
@@ -348,14 +348,14 @@ namespace FoodDB {
             rv = dv[tuserdg.CurrentCell.RowNumber];
             if (rv["userid"].ToString() != mData.cAdmin 
             &&  rv["userid"].ToString() != mData.cGuest) {  // you cannot change the admin or guest user
-               mFoodDB.userae.pAE = 2;
+               mFoodDB.userae.pAE = (int)mData.mAddEdt.Edit;
                mFoodDB.userae.pCOL = tuserdg.CurrentCell.ColumnNumber;
                mFoodDB.userae.pNAM = rv["name"].ToString();
                mFoodDB.userae.pUID = rv["userid"].ToString();
                mFoodDB.userae.pPWD = rv["password"].ToString();
                mFoodDB.userae.pSEC = rv["security"].ToString();
                mFoodDB.userae.ShowDialog(this);
-               if (mFoodDB.userae.pRTN == 1) {
+               if (mFoodDB.userae.pRTN == (int)mData.mDialogResult.OK) {
                   dv.AllowEdit = true;
                   rv.BeginEdit();
                   rv["name"]     = mFoodDB.userae.pNAM;
