@@ -431,26 +431,26 @@ namespace FoodDB
 			{
 				return;
 			}
-			ComboBox vc = (ComboBox)sender;
-			string vs1 = vc.Text;
-			int vs2 = vs1.Length;
-			int vl1 = vc.FindString(vs1);
-			if (vl1 >= 0)
+			ComboBox box = (ComboBox)sender;
+			string txt = box.Text;
+			int txt_len = txt.Length;
+			int txt_found = box.FindString(txt);
+			if (txt_found >= 0)
 			{
-				vc.SelectedIndex = vl1;
-				vc.Select(vs2, vc.Items[vl1].ToString().Length - vs2);
+				box.SelectedIndex = txt_found;
+				box.Select(txt_len, box.Items[txt_found].ToString().Length - txt_len);
 			}
 			else
 			{
-				vc.Select(vs2, 0);
+				box.Select(txt_len, 0);
 			}
 		}
 
 		// The food list row of a group and name, or null.
 		private DataRow mGetFood(string foodGroup, string foodName)
 		{
-			string vs1 = "SELECT * FROM [" + mData.ctFoods + "] WHERE (([FoodGroup]=?) AND ([FoodName]=?))";
-			OleDbDataAdapter xda = new OleDbDataAdapter(vs1, new OleDbConnection(mData.cCN));
+			string sql = "SELECT * FROM [" + mData.ctFoods + "] WHERE (([FoodGroup]=?) AND ([FoodName]=?))";
+			OleDbDataAdapter xda = new OleDbDataAdapter(sql, new OleDbConnection(mData.cCN));
 			xda.SelectCommand.Parameters.Add("parm1", OleDbType.Char).Value = foodGroup;
 			xda.SelectCommand.Parameters.Add("parm2", OleDbType.Char).Value = foodName;
 			DataTable xdt = new DataTable();

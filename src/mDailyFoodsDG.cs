@@ -582,7 +582,7 @@ namespace FoodDB
             // Start Daily Foods
             string dbtb;
             string dbsq;
-            string dbwt;
+            string numberFormat;
             //Set Labels
             string lbl;
             // Any value other than 1 or 2 falls through to the monthly summary.
@@ -736,11 +736,11 @@ namespace FoodDB
             // The style applies only when MappingName equals the table name used in Fill.
             ts.MappingName = dbtb;
             tfooddg.TableStyles.Add(ts);
-            dbwt = "#,##0.0";
+            numberFormat = "#,##0.0";
             if (cDetSum == 1)
             {
-                int wid20 = 75;
-                int wid10 = 70;
+                int textWidth = 75;
+                int numberWidth = 70;
                 // Zero-width columns are hidden from view but stay in the table, because the save
                 // commands need every column.
                 int wid0 = 0;
@@ -750,56 +750,56 @@ namespace FoodDB
                 this.tfooddg.TableStyles[0].GridColumnStyles["Weight"].Width = wid0;
                 this.tfooddg.TableStyles[0].GridColumnStyles["MealOrder"].Width = wid0;
                 this.tfooddg.TableStyles[0].GridColumnStyles["FoodName"].Width = 175;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Meal"].Width = wid20;
-                this.tfooddg.TableStyles[0].GridColumnStyles["FoodGroup"].Width = wid20;
-                this.tfooddg.TableStyles[0].GridColumnStyles["ServingSize"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["ServingType"].Width = wid20;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Calories"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["TotalFat"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Sodium"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Fiber"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width = wid10;
-                this.tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width = wid10;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Meal"].Width = textWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["FoodGroup"].Width = textWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["ServingSize"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["ServingType"].Width = textWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Calories"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["TotalFat"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Sodium"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Fiber"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width = numberWidth;
+                this.tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width = numberWidth;
                 DataGridTextBoxColumn cs1 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["ServingSize"];
-                cs1.Format = dbwt;
+                cs1.Format = numberFormat;
                 cs1.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs2 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Calories"];
-                cs2.Format = dbwt;
+                cs2.Format = numberFormat;
                 cs2.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs3 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["TotalFat"];
-                cs3.Format = dbwt;
+                cs3.Format = numberFormat;
                 cs3.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs4 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"];
-                cs4.Format = dbwt;
+                cs4.Format = numberFormat;
                 cs4.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs5 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"];
-                cs5.Format = dbwt;
+                cs5.Format = numberFormat;
                 cs5.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs6 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"];
-                cs6.Format = dbwt;
+                cs6.Format = numberFormat;
                 cs6.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs7 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"];
-                cs7.Format = dbwt;
+                cs7.Format = numberFormat;
                 cs7.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs8 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Sodium"];
-                cs8.Format = dbwt;
+                cs8.Format = numberFormat;
                 cs8.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs9 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"];
-                cs9.Format = dbwt;
+                cs9.Format = numberFormat;
                 cs9.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs10 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Fiber"];
-                cs10.Format = dbwt;
+                cs10.Format = numberFormat;
                 cs10.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs11 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Sugar"];
-                cs11.Format = dbwt;
+                cs11.Format = numberFormat;
                 cs11.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs12 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Protein"];
-                cs12.Format = dbwt;
+                cs12.Format = numberFormat;
                 cs12.Alignment = HorizontalAlignment.Right;
                 // The detail view shows totals for the day. The summary views show averages per
                 // row.
@@ -831,40 +831,40 @@ namespace FoodDB
                 this.tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width = wid1;
                 this.tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width = wid1;
                 DataGridTextBoxColumn cs0 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Weight"];
-                cs0.Format = dbwt;
+                cs0.Format = numberFormat;
                 cs0.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs1 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Calories"];
-                cs1.Format = dbwt;
+                cs1.Format = numberFormat;
                 cs1.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs2 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["TotalFat"];
-                cs2.Format = dbwt;
+                cs2.Format = numberFormat;
                 cs2.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs3 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"];
-                cs3.Format = dbwt;
+                cs3.Format = numberFormat;
                 cs3.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs4 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"];
-                cs4.Format = dbwt;
+                cs4.Format = numberFormat;
                 cs4.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs5 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"];
-                cs5.Format = dbwt;
+                cs5.Format = numberFormat;
                 cs5.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs6 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"];
-                cs6.Format = dbwt;
+                cs6.Format = numberFormat;
                 cs6.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs7 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Sodium"];
-                cs7.Format = dbwt;
+                cs7.Format = numberFormat;
                 cs7.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs8 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"];
-                cs8.Format = dbwt;
+                cs8.Format = numberFormat;
                 cs8.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs9 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Fiber"];
-                cs9.Format = dbwt;
+                cs9.Format = numberFormat;
                 cs9.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs10 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Sugar"];
-                cs10.Format = dbwt;
+                cs10.Format = numberFormat;
                 cs10.Alignment = HorizontalAlignment.Right;
                 DataGridTextBoxColumn cs11 = (DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Protein"];
-                cs11.Format = dbwt;
+                cs11.Format = numberFormat;
                 cs11.Alignment = HorizontalAlignment.Right;
                 mAvgColumns();
             }
@@ -984,7 +984,7 @@ namespace FoodDB
         {
             // Counts all rows. In the summary views rows are never deleted, so this equals the
             // number of rows summed.
-            double ixy = dt.Rows.Count;
+            double rowCount = dt.Rows.Count;
 
             ltotal.Text = "Averages:";
             this.xCal = 0;
@@ -1017,22 +1017,22 @@ namespace FoodDB
             }
             string xformat = "{0:#,##0.0}";
             // An empty summary shows 0.0 instead of dividing by zero.
-            if (ixy == 0)
+            if (rowCount == 0)
             {
-                ixy = 1;
+                rowCount = 1;
             }
             // Example: three days with 1800, 2100 and 2400 calories give 6300 / 3 = 2100.0.
-            this.tcal.Text = String.Format(xformat, xCal / ixy);
-            this.ttfat.Text = String.Format(xformat, xTFat / ixy);
-            this.tsfat.Text = String.Format(xformat, xSFat / ixy);
-            this.tpfat.Text = String.Format(xformat, xPFat / ixy);
-            this.tmfat.Text = String.Format(xformat, xMFat / ixy);
-            this.tchol.Text = String.Format(xformat, xChol / ixy);
-            this.tsod.Text = String.Format(xformat, xSod / ixy);
-            this.tcarb.Text = String.Format(xformat, xCarb / ixy);
-            this.tfib.Text = String.Format(xformat, xFib / ixy);
-            this.tsug.Text = String.Format(xformat, xSug / ixy);
-            this.tprot.Text = String.Format(xformat, xProt / ixy);
+            this.tcal.Text = String.Format(xformat, xCal / rowCount);
+            this.ttfat.Text = String.Format(xformat, xTFat / rowCount);
+            this.tsfat.Text = String.Format(xformat, xSFat / rowCount);
+            this.tpfat.Text = String.Format(xformat, xPFat / rowCount);
+            this.tmfat.Text = String.Format(xformat, xMFat / rowCount);
+            this.tchol.Text = String.Format(xformat, xChol / rowCount);
+            this.tsod.Text = String.Format(xformat, xSod / rowCount);
+            this.tcarb.Text = String.Format(xformat, xCarb / rowCount);
+            this.tfib.Text = String.Format(xformat, xFib / rowCount);
+            this.tsug.Text = String.Format(xformat, xSug / rowCount);
+            this.tprot.Text = String.Format(xformat, xProt / rowCount);
         }
         void mChart(object sender, System.EventArgs e)
         {

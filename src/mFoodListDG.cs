@@ -252,9 +252,10 @@ namespace FoodDB
 
 		private void mGetData()
 		{
-			string s1;
-			int i1;
-			int i2;
+			string sql;
+			string numberFormat;
+			int textWidth;
+			int numberWidth;
 			DataGridTextBoxColumn ts1;
 			DataGridTextBoxColumn ts2;
 			DataGridTextBoxColumn ts3;
@@ -317,9 +318,9 @@ namespace FoodDB
 			}
 
 			cn =new OleDbConnection(mData.cCN);
-			s1 ="SELECT [UserId], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein] "
+			sql ="SELECT [UserId], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein] "
 				+"FROM [" + mData.ctFoods + "]" +wh;
-			da =new OleDbDataAdapter(s1,cn);
+			da =new OleDbDataAdapter(sql,cn);
 			// Parameters are added in the same order as their "?" markers appear in the WHERE
 			// clause, group before name. The names given to them are ignored by OLE DB.
 			if (wh1.Length > 0)
@@ -358,9 +359,9 @@ namespace FoodDB
 			dv.Sort       ="FoodGroup, FoodName";
 			tfooddg.SetDataBinding(dv, null);
 			// Example: a value of 1234.56 shows as "1,234.6".
-			s1 ="#,##0.0";
-			i1=75;
-			i2=70;
+			numberFormat ="#,##0.0";
+			textWidth=75;
+			numberWidth=70;
 			// The style maps to the table by its name, so the column styles below can only be
 			// found by column name once it is added to the grid.
 			ts =new DataGridTableStyle();
@@ -370,44 +371,44 @@ namespace FoodDB
 			// hides it from the user.
 			tfooddg.TableStyles[0].GridColumnStyles["UserId"].Width =0;
 			tfooddg.TableStyles[0].GridColumnStyles["FoodName"].Width =200;
-			tfooddg.TableStyles[0].GridColumnStyles["FoodGroup"].Width =i1;
-			tfooddg.TableStyles[0].GridColumnStyles["ServingSize"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["ServingType"].Width =i1;
-			tfooddg.TableStyles[0].GridColumnStyles["Calories"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["TotalFat"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["Sodium"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["Fiber"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width =i2;
-			tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width =i2;
+			tfooddg.TableStyles[0].GridColumnStyles["FoodGroup"].Width =textWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["ServingSize"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["ServingType"].Width =textWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Calories"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["TotalFat"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Sodium"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Fiber"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width =numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width =numberWidth;
 			ts1 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["ServingSize"];
-			ts1.Format =s1; ts1.Alignment =HorizontalAlignment.Right;
+			ts1.Format =numberFormat; ts1.Alignment =HorizontalAlignment.Right;
 			ts2 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Calories"];
-			ts2.Format =s1; ts2.Alignment =HorizontalAlignment.Right;
+			ts2.Format =numberFormat; ts2.Alignment =HorizontalAlignment.Right;
 			ts3 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["TotalFat"];
-			ts3.Format =s1; ts3.Alignment =HorizontalAlignment.Right;
+			ts3.Format =numberFormat; ts3.Alignment =HorizontalAlignment.Right;
 			ts4 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"  ];
-			ts4.Format =s1; ts4.Alignment =HorizontalAlignment.Right;
+			ts4.Format =numberFormat; ts4.Alignment =HorizontalAlignment.Right;
 			ts5 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"];
-			ts5.Format =s1; ts5.Alignment =HorizontalAlignment.Right;
+			ts5.Format =numberFormat; ts5.Alignment =HorizontalAlignment.Right;
 			ts6 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"];
-			ts6.Format =s1; ts6.Alignment =HorizontalAlignment.Right;
+			ts6.Format =numberFormat; ts6.Alignment =HorizontalAlignment.Right;
 			ts7 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"];
-			ts7.Format =s1; ts7.Alignment =HorizontalAlignment.Right;
+			ts7.Format =numberFormat; ts7.Alignment =HorizontalAlignment.Right;
 			ts8 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Sodium"];
-			ts8.Format =s1; ts8.Alignment =HorizontalAlignment.Right;
+			ts8.Format =numberFormat; ts8.Alignment =HorizontalAlignment.Right;
 			ts9 =(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"];
-			ts9.Format =s1; ts9.Alignment =HorizontalAlignment.Right;
+			ts9.Format =numberFormat; ts9.Alignment =HorizontalAlignment.Right;
 			ts10=(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Fiber"];
-			ts10.Format=s1; ts10.Alignment=HorizontalAlignment.Right;
+			ts10.Format=numberFormat; ts10.Alignment=HorizontalAlignment.Right;
 			ts11=(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Sugar"];
-			ts11.Format=s1; ts11.Alignment=HorizontalAlignment.Right;
+			ts11.Format=numberFormat; ts11.Alignment=HorizontalAlignment.Right;
 			ts12=(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Protein"];
-			ts12.Format=s1; ts12.Alignment=HorizontalAlignment.Right;
+			ts12.Format=numberFormat; ts12.Alignment=HorizontalAlignment.Right;
 
 			tfooddg.TableStyles[0].HeaderFont =new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
 			tfooddg.TableStyles[0].HeaderForeColor =System.Drawing.Color.Navy;

@@ -26,7 +26,7 @@ namespace FoodDB {
 		/// Counts rows deleted since load. mDone uses it to skip the database update when nothing
 		/// was removed.
 		/// </summary>
-		private int cX;
+		private int cDeleted;
 		private System.ComponentModel.Container components = null;
 		// mLoggedInDG ----------------------------------------------------------*
 		// Constructor: hooks events to methods.
@@ -149,7 +149,7 @@ namespace FoodDB {
 			// The grid is bound to the sorted view. Its row numbers are positions in that view,
 			// which is what dv.Delete expects.
 			tlogdg.SetDataBinding(dv, null);
-			cX = 0;
+			cDeleted = 0;
 			// END mInit --------------------------------------------------------*
 			}
 
@@ -195,7 +195,7 @@ namespace FoodDB {
 				// Rebinding refreshes the grid after the row leaves the view.
 				tlogdg.SetDataBinding(dv, null);
 				dv.AllowDelete = false;
-				cX += 1;
+				cDeleted += 1;
 				}
 			// END mDelete ------------------------------------------------------*
 			}
@@ -206,9 +206,9 @@ namespace FoodDB {
 		// ----------------------------------------------------------------------*
 		private void mDone(object sender, System.EventArgs e) {
 			mFoodDB.help.Hide();
-			if (cX > 0) {
+			if (cDeleted > 0) {
 				// The delete command is built here, not in mInit, because it is needed only when
-				// cX shows at least one deletion.
+				// cDeleted shows at least one deletion.
 				da.DeleteCommand = mDeleteCmd();
 				try {
 					// Update runs the delete command once for each row marked Deleted in dt.
@@ -221,7 +221,7 @@ namespace FoodDB {
 					mData.mErrorMsg(0, "undefined error", "mLoggedInDG");
 					}
 				// The counter is reset even when Update failed.
-				cX = 0;
+				cDeleted = 0;
 				}
 
 			// All data objects are released and nulled when the form is hidden. mDelete and mDone

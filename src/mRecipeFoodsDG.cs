@@ -728,20 +728,20 @@ namespace FoodDB
 			   ) {
 				return;
 			}
-			string vs1=tservtype.Text;
-			int vs2=vs1.Length;
+			string txt=tservtype.Text;
+			int txt_len=txt.Length;
 			// FindString matches items by prefix. The part past what the user typed is selected,
 			// so the next key press replaces it.
-			int vl1=tservtype.FindString(vs1);
-			if (vl1>=0) {
-				tservtype.SelectedIndex=vl1;
-				int vl2=tservtype.Items[vl1].ToString().Length;
-				// For example, typing "Cu" when "Cup" is in the list gives vs2 = 2 and vl2 = 3, so
+			int txt_found=tservtype.FindString(txt);
+			if (txt_found>=0) {
+				tservtype.SelectedIndex=txt_found;
+				int itm_len=tservtype.Items[txt_found].ToString().Length;
+				// For example, typing "Cu" when "Cup" is in the list gives txt_len = 2 and itm_len = 3, so
 				// one character is selected from position 2.
-				tservtype.Select(vs2,vl2-vs2);
+				tservtype.Select(txt_len,itm_len-txt_len);
 			}
 			else {
-				tservtype.Select(vs2,0);
+				tservtype.Select(txt_len,0);
 			}
 		}
 
@@ -755,17 +755,17 @@ namespace FoodDB
 			tservsize.Text=string.Format(xFmt2,double.Parse(mData.dbRecipeSS));
 			tservtype.Text=mData.dbRecipeST;
 			this.Text="Recipe Foods for " + rn;
-			string vs1=mData.ctRecipe;
+			string table=mData.ctRecipe;
 			wh=" WHERE ([RecipeName] = ?)";
-			string vs5="SELECT [RecipeID], [UserId], [RecipeName], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein] FROM [" + vs1 + "]" + wh + " ORDER BY [FoodName], [RecipeID]";
+			string sql="SELECT [RecipeID], [UserId], [RecipeName], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein] FROM [" + table + "]" + wh + " ORDER BY [FoodName], [RecipeID]";
 			cn= new OleDbConnection(mData.cCN);
-			da= new OleDbDataAdapter(vs5,cn);
+			da= new OleDbDataAdapter(sql,cn);
 			// A null recipe name is sent as an empty string, so the query returns no rows instead
 			// of failing on a null parameter.
 			da.SelectCommand.Parameters.Add("parm1", OleDbType.Char).Value = rn==null ? "" : rn;
 			ds= new DataSet();
 			try {
-				da.Fill(ds,vs1);
+				da.Fill(ds,table);
 			}
 			catch (Exception e) {
 				mData.mErrorMsg(0,e.Message,"mRecipeFoodsDG");
@@ -774,7 +774,7 @@ namespace FoodDB
 				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG");
 			}
 			// If Fill threw, ds has no table by this name, so the screen closes.
-			dt=ds.Tables[vs1];
+			dt=ds.Tables[table];
 			if (dt==null) {
 				Close();
 				return;
@@ -787,30 +787,30 @@ namespace FoodDB
 			// given to Fill, or the GridColumnStyles lookups by name return null.
 			tfooddg.SetDataBinding(dv,null);
 			ts=new DataGridTableStyle();
-			ts.MappingName=vs1;
+			ts.MappingName=table;
 			tfooddg.TableStyles.Add(ts);
-			int vl1=75;
-			int vl2=70;
+			int textWidth=75;
+			int numberWidth=70;
 			// A width of 0 hides RecipeID and UserId, but they stay in the row so that ownership
 			// checks and updates can use them.
 			tfooddg.TableStyles[0].GridColumnStyles["RecipeID"].Width=0;
 			tfooddg.TableStyles[0].GridColumnStyles["UserId"].Width=0;
-			tfooddg.TableStyles[0].GridColumnStyles["RecipeName"].Width=vl1;
-			tfooddg.TableStyles[0].GridColumnStyles["FoodGroup"].Width=vl1;
+			tfooddg.TableStyles[0].GridColumnStyles["RecipeName"].Width=textWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["FoodGroup"].Width=textWidth;
 			tfooddg.TableStyles[0].GridColumnStyles["FoodName"].Width=175;
-			tfooddg.TableStyles[0].GridColumnStyles["ServingSize"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["ServingType"].Width=vl1;
-			tfooddg.TableStyles[0].GridColumnStyles["Calories"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["TotalFat"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["Sodium"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["Fiber"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width=vl2;
-			tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width=vl2;
+			tfooddg.TableStyles[0].GridColumnStyles["ServingSize"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["ServingType"].Width=textWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Calories"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["TotalFat"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["SaturatedFat"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["PolyUnsaturatedFat"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["MonoUnsaturatedFat"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Cholesterol"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Sodium"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Carbohydrates"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Fiber"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Sugar"].Width=numberWidth;
+			tfooddg.TableStyles[0].GridColumnStyles["Protein"].Width=numberWidth;
 			DataGridTextBoxColumn v1=(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["ServingSize"];
 			v1.Format=xFmt1;
 			v1.Alignment=System.Windows.Forms.HorizontalAlignment.Center;
@@ -1279,20 +1279,20 @@ namespace FoodDB
 		}
 
 		private void mUpdateFoods() {
-			string vs1="Recipes";
-			string vs2=mData.dbCurrRN;
-			string vs3=mData.ctFoods;
+			string foodGroup="Recipes";
+			string foodName=mData.dbCurrRN;
+			string table=mData.ctFoods;
 			// The first placeholder is bound to the constant "Recipes" and the second to the
 			// current recipe name, so the saved food row is found by food group "Recipes" and food
 			// name equal to the recipe name.
-			string vs4="SELECT [UserId], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein] FROM [" + vs3 + "] Where (([FoodGroup]=?) AND ([FoodName]=?))";
+			string sql="SELECT [UserId], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein] FROM [" + table + "] Where (([FoodGroup]=?) AND ([FoodName]=?))";
 			OleDbConnection xcn=new OleDbConnection(mData.cCN);
-			OleDbDataAdapter xda=new OleDbDataAdapter(vs4,xcn);
-			xda.SelectCommand.Parameters.Add("parm1", OleDbType.Char).Value = vs1;
-			xda.SelectCommand.Parameters.Add("parm2", OleDbType.Char).Value = vs2==null ? "" : vs2;
+			OleDbDataAdapter xda=new OleDbDataAdapter(sql,xcn);
+			xda.SelectCommand.Parameters.Add("parm1", OleDbType.Char).Value = foodGroup;
+			xda.SelectCommand.Parameters.Add("parm2", OleDbType.Char).Value = foodName==null ? "" : foodName;
 			DataSet xds=new DataSet();
 			try {
-				xda.Fill(xds,vs3);
+				xda.Fill(xds,table);
 			}
 			catch (Exception e) {
 				mData.mErrorMsg(0,e.Message,"mRecipeFoodsDG-mUpdateFoods");
@@ -1301,7 +1301,7 @@ namespace FoodDB
 				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG-mUpdateFoods");
 			}
 			// If Fill failed above, the table does not exist, and the recipe food is not written.
-			DataTable xdt=xds.Tables[vs3];
+			DataTable xdt=xds.Tables[table];
 			if (xdt==null)
 				return;
 			// With no matching food row, a new one is added; otherwise the first match is
@@ -1309,8 +1309,8 @@ namespace FoodDB
 			if (xdt.Rows.Count==0) {
 				DataRow xr = xdt.NewRow();
 				xr["UserId"]=mData.dbUserId;
-				xr["FoodGroup"]=vs1;
-				xr["FoodName"]=vs2;
+				xr["FoodGroup"]=foodGroup;
+				xr["FoodName"]=foodName;
 				// double.Parse throws here if dbRecipeSS is empty or not numeric, because nothing
 				// above checks it.
 				xr["ServingSize"]=double.Parse(mData.dbRecipeSS);
@@ -1331,8 +1331,8 @@ namespace FoodDB
 			else {
 				DataRow xr = xdt.Rows[0];
 				xr["UserId"]=mData.dbUserId;
-				xr["FoodGroup"]=vs1;
-				xr["FoodName"]=vs2;
+				xr["FoodGroup"]=foodGroup;
+				xr["FoodName"]=foodName;
 				xr["ServingSize"]=double.Parse(mData.dbRecipeSS);
 				xr["ServingType"]=mData.dbRecipeST;
 				xr["Calories"]=xCal;
@@ -1376,8 +1376,8 @@ namespace FoodDB
 			// The WHERE clause matches every original column, so a row changed in the database
 			// since it was loaded matches nothing, and the adapter raises a concurrency error that
 			// the catch in mSetData reports.
-			string wss1 = "UPDATE [" + mData.ctRecipe + "] SET [RecipeID]=?, [UserId]=?, [RecipeName]=?, [FoodGroup]=?, [FoodName]=?, [ServingSize]=?, [ServingType]=?, [Calories]=?, [TotalFat]=?, [SaturatedFat]=?, [PolyUnsaturatedFat]=?, [MonoUnsaturatedFat]=?, [Cholesterol]=?, [Sodium]=?, [Carbohydrates]=?, [Fiber]=?, [Sugar]=?, [Protein]=? WHERE (([RecipeID]=?) AND ([UserId]=?) AND ([RecipeName]=?) AND ([FoodGroup]=?) AND ([FoodName]=?) AND ([ServingSize]=?) AND ([ServingType]=?) AND ([Calories]=?) AND ([TotalFat]=?) AND ([SaturatedFat]=?) AND ([PolyUnsaturatedFat]=?) AND ([MonoUnsaturatedFat]=?) AND ([Cholesterol]=?) AND ([Sodium]=?) AND ([Carbohydrates]=?) AND ([Fiber]=?) AND ([Sugar]=?) AND ([Protein]=?))";
-			OleDbCommand wCmd = new OleDbCommand(wss1, cnr);
+			string sql = "UPDATE [" + mData.ctRecipe + "] SET [RecipeID]=?, [UserId]=?, [RecipeName]=?, [FoodGroup]=?, [FoodName]=?, [ServingSize]=?, [ServingType]=?, [Calories]=?, [TotalFat]=?, [SaturatedFat]=?, [PolyUnsaturatedFat]=?, [MonoUnsaturatedFat]=?, [Cholesterol]=?, [Sodium]=?, [Carbohydrates]=?, [Fiber]=?, [Sugar]=?, [Protein]=? WHERE (([RecipeID]=?) AND ([UserId]=?) AND ([RecipeName]=?) AND ([FoodGroup]=?) AND ([FoodName]=?) AND ([ServingSize]=?) AND ([ServingType]=?) AND ([Calories]=?) AND ([TotalFat]=?) AND ([SaturatedFat]=?) AND ([PolyUnsaturatedFat]=?) AND ([MonoUnsaturatedFat]=?) AND ([Cholesterol]=?) AND ([Sodium]=?) AND ([Carbohydrates]=?) AND ([Fiber]=?) AND ([Sugar]=?) AND ([Protein]=?))";
+			OleDbCommand wCmd = new OleDbCommand(sql, cnr);
 
 			// OLE DB binds "?" placeholders by position, not by name, so the order of these
 			// parameters must match the SET list and then the WHERE list exactly. Current values
@@ -1459,8 +1459,8 @@ namespace FoodDB
 		}
 
 		private OleDbCommand mInsertCmd(OleDbConnection cnr){
-			string wss1 = "INSERT INTO [" + mData.ctRecipe + "] ([RecipeID], [UserId], [RecipeName], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-			OleDbCommand wCmd = new OleDbCommand(wss1, cnr);
+			string sql = "INSERT INTO [" + mData.ctRecipe + "] ([RecipeID], [UserId], [RecipeName], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+			OleDbCommand wCmd = new OleDbCommand(sql, cnr);
 
 			// The parameter order must match the column list of the INSERT, because OLE DB binds
 			// by position.
@@ -1505,8 +1505,8 @@ namespace FoodDB
 		}
 
 		private OleDbCommand mDeleteCmd(OleDbConnection cnr){
-			string wss1 = "DELETE FROM [" + mData.ctRecipe + "] WHERE (([RecipeID]=?) AND ([UserId]=?) AND ([RecipeName]=?) AND ([FoodGroup]=?) AND ([FoodName]=?) AND ([ServingSize]=?) AND ([ServingType]=?) AND ([Calories]=?) AND ([TotalFat]=?) AND ([SaturatedFat]=?) AND ([PolyUnsaturatedFat]=?) AND ([MonoUnsaturatedFat]=?) AND ([Cholesterol]=?) AND ([Sodium]=?) AND ([Carbohydrates]=?) AND ([Fiber]=?) AND ([Sugar]=?) AND ([Protein]=?))";
-			OleDbCommand wCmd = new OleDbCommand(wss1, cnr);
+			string sql = "DELETE FROM [" + mData.ctRecipe + "] WHERE (([RecipeID]=?) AND ([UserId]=?) AND ([RecipeName]=?) AND ([FoodGroup]=?) AND ([FoodName]=?) AND ([ServingSize]=?) AND ([ServingType]=?) AND ([Calories]=?) AND ([TotalFat]=?) AND ([SaturatedFat]=?) AND ([PolyUnsaturatedFat]=?) AND ([MonoUnsaturatedFat]=?) AND ([Cholesterol]=?) AND ([Sodium]=?) AND ([Carbohydrates]=?) AND ([Fiber]=?) AND ([Sugar]=?) AND ([Protein]=?))";
+			OleDbCommand wCmd = new OleDbCommand(sql, cnr);
 
 			// Deleted rows have no Current version, so every parameter here must read the Original
 			// values.
@@ -1553,8 +1553,8 @@ namespace FoodDB
 		private OleDbCommand mUpdateCmdFoods(OleDbConnection cnf){
 			// As in mUpdateCmd, optimistic matching on all original columns means the row must be
 			// unchanged in the database since it was filled, or the update fails.
-			string wss1 = "UPDATE [" + mData.ctFoods + "] SET [UserId]=?, [FoodGroup]=?, [FoodName]=?, [ServingSize]=?, [ServingType]=?, [Calories]=?, [TotalFat]=?, [SaturatedFat]=?, [PolyUnsaturatedFat]=?, [MonoUnsaturatedFat]=?, [Cholesterol]=?, [Sodium]=?, [Carbohydrates]=?, [Fiber]=?, [Sugar]=?, [Protein]=? WHERE (([UserId]=?) AND ([FoodGroup]=?) AND ([FoodName]=?) AND ([ServingSize]=?) AND ([ServingType]=?) AND ([Calories]=?) AND ([TotalFat]=?) AND ([SaturatedFat]=?) AND ([PolyUnsaturatedFat]=?) AND ([MonoUnsaturatedFat]=?) AND ([Cholesterol]=?) AND ([Sodium]=?) AND ([Carbohydrates]=?) AND ([Fiber]=?) AND ([Sugar]=?) AND ([Protein]=?))";
-			OleDbCommand wCmd = new OleDbCommand(wss1, cnf);
+			string sql = "UPDATE [" + mData.ctFoods + "] SET [UserId]=?, [FoodGroup]=?, [FoodName]=?, [ServingSize]=?, [ServingType]=?, [Calories]=?, [TotalFat]=?, [SaturatedFat]=?, [PolyUnsaturatedFat]=?, [MonoUnsaturatedFat]=?, [Cholesterol]=?, [Sodium]=?, [Carbohydrates]=?, [Fiber]=?, [Sugar]=?, [Protein]=? WHERE (([UserId]=?) AND ([FoodGroup]=?) AND ([FoodName]=?) AND ([ServingSize]=?) AND ([ServingType]=?) AND ([Calories]=?) AND ([TotalFat]=?) AND ([SaturatedFat]=?) AND ([PolyUnsaturatedFat]=?) AND ([MonoUnsaturatedFat]=?) AND ([Cholesterol]=?) AND ([Sodium]=?) AND ([Carbohydrates]=?) AND ([Fiber]=?) AND ([Sugar]=?) AND ([Protein]=?))";
+			OleDbCommand wCmd = new OleDbCommand(sql, cnf);
 
 			OleDbParameter parm = wCmd.Parameters.Add("parm1c", OleDbType.Char, 0, "UserId");
 			parm.SourceVersion=DataRowVersion.Current;
@@ -1625,8 +1625,8 @@ namespace FoodDB
 		}
 
 		private OleDbCommand mInsertCmdFoods(OleDbConnection cnf){
-			string wss1 = "INSERT INTO [" + mData.ctFoods + "] ([UserId], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-			OleDbCommand wCmd = new OleDbCommand(wss1, cnf);
+			string sql = "INSERT INTO [" + mData.ctFoods + "] ([UserId], [FoodGroup], [FoodName], [ServingSize], [ServingType], [Calories], [TotalFat], [SaturatedFat], [PolyUnsaturatedFat], [MonoUnsaturatedFat], [Cholesterol], [Sodium], [Carbohydrates], [Fiber], [Sugar], [Protein]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+			OleDbCommand wCmd = new OleDbCommand(sql, cnf);
 
 			OleDbParameter parm = wCmd.Parameters.Add("parm1c", OleDbType.Char, 0, "UserId");
 			parm.SourceVersion=DataRowVersion.Current;

@@ -379,12 +379,12 @@ namespace FoodDB {
       // Data Updates: Days, Foods, Recipe, Recipe Names
       private void mDelete(object sender, System.EventArgs e) {
          mFoodDB.help.Hide();
-         string e7 = "";
+         string userid = "";
          cBtn = 3;
          if (dv.Count > 0) {
             rv = dv[tuserdg.CurrentCell.RowNumber];
-            e7 = rv["userid"].ToString();
-            if (e7 != mData.cAdmin && e7 != mData.cGuest) {  // you cannot delete the admin
+            userid = rv["userid"].ToString();
+            if (userid != mData.cAdmin && userid != mData.cGuest) {  // you cannot delete the admin
                if (mData.mErrorMsg2(0, e5, e4) == System.Windows.Forms.DialogResult.Yes) {
                   lnote.Text = "Deleting user data.\nPlease wait.";
                   this.Refresh();
@@ -394,13 +394,13 @@ namespace FoodDB {
                   dv.AllowDelete = false;
                   // procedures to delete the user's days, recipes, and foods
                   // delete the user's Day Data
-                  mData.mDeleteDays(e7);
+                  mData.mDeleteDays(userid);
                   // delete the user's Recipe Data
-                  mData.mDeleteRecipes(e7);
+                  mData.mDeleteRecipes(userid);
                   // delete the user's Reicpe Name Data
-                  mData.mDeleteRecipeNames(e7);
+                  mData.mDeleteRecipeNames(userid);
                   // delete the user's Food Data
-                  mData.mDeleteFoods(e7);
+                  mData.mDeleteFoods(userid);
                   lnote.Text = "";
                   this.Refresh();
                }
