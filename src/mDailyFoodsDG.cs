@@ -76,7 +76,6 @@ namespace FoodDB
         private double fw;
         private double dw;
         private double dd;
-        private double md;
         private long cNext;
         private double xCal;
         private double xTFat;
@@ -574,9 +573,6 @@ namespace FoodDB
             dd = tm.Days + 1;
             // The net change is negative when the current weight is below the first weight.
             dw = cw - fw;
-            // Rounds to one decimal place. For example, dd = 30 gives 30 / 4.3 = 6.977, then 69.77
-            // rounds to 70, which gives 7.0.
-            md = System.Math.Round((dd / 4.3) * 10) / 10;
             wh1 = "([UserId] = ?)";
             wh2 = "([Day] = ?)";
             // Start Daily Foods
@@ -868,7 +864,7 @@ namespace FoodDB
                 cs11.Alignment = HorizontalAlignment.Right;
                 mAvgColumns();
             }
-            tfooddg.TableStyles[0].HeaderFont = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            tfooddg.TableStyles[0].HeaderFont = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             tfooddg.TableStyles[0].HeaderForeColor = System.Drawing.Color.Navy;
         }
         /// <summary>
@@ -879,12 +875,9 @@ namespace FoodDB
         {
             // The commands are built on cn and mData.ctDay each time, so they must be created
             // while cn is still open for this form's data, before mCloseData.
-            OleDbCommand myInsertCommand = mInsertCmd();
-            OleDbCommand myUpdateCommand = mUpdateCmd();
-            OleDbCommand myDeleteCommand = mDeleteCmd();
-            da.InsertCommand = myInsertCommand;
-            da.UpdateCommand = myUpdateCommand;
-            da.DeleteCommand = myDeleteCommand;
+            da.InsertCommand = mInsertCmd();
+            da.UpdateCommand = mUpdateCmd();
+            da.DeleteCommand = mDeleteCmd();
             try
             {
                 // Update sends only rows that are Added, Modified or Deleted. A summary view has

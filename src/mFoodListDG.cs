@@ -410,7 +410,7 @@ namespace FoodDB
 			ts12=(DataGridTextBoxColumn)tfooddg.TableStyles[0].GridColumnStyles["Protein"];
 			ts12.Format=numberFormat; ts12.Alignment=HorizontalAlignment.Right;
 
-			tfooddg.TableStyles[0].HeaderFont =new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+			tfooddg.TableStyles[0].HeaderFont =new Font("Arial", 9, FontStyle.Bold, GraphicsUnit.Point, 0);
 			tfooddg.TableStyles[0].HeaderForeColor =System.Drawing.Color.Navy;
 
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using FoodDB;
 
 namespace FoodDB
 {
@@ -294,7 +293,6 @@ namespace FoodDB
 			OleDbConnection myConnection = new OleDbConnection(mData.cCN);
 
 			OleDbDataAdapter myAdapter;
-			OleDbCommand myCommand;
 			DataSet myDataSet;
 			DataSet myrDataSet;
 

@@ -686,7 +686,7 @@ namespace FoodDB
 
 		private void mHelp(object sender, EventArgs e) {
 			Cursor=Cursors.Arrow;
-			mFoodDB.help.pHelpId=(long)12;
+			mFoodDB.help.pHelpId=12;
 			mFoodDB.help.Hide();
 			mFoodDB.help.Show();
 		}
@@ -1011,7 +1011,7 @@ namespace FoodDB
 			cBtn=2;
             if (dv.Count > 0)
             {
-                rv3 = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
+                rv3 = dv[tfooddg.CurrentCell.RowNumber];
                 if (rv3["UserId"].ToString() != mData.dbUserId)
                 {
                     mData.mErrorMsg(0, e1, e0);
@@ -1082,11 +1082,11 @@ namespace FoodDB
 			mData.mGetUserRn();
 			if (mData.dbCurrRN.Length>0) {
 				if (dv.Count>0) {
-					rv3 = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
+					rv3 = dv[tfooddg.CurrentCell.RowNumber];
 					// Only rows whose UserId matches the current user can be edited, deleted or
 					// duplicated.
 					if (rv3["UserId"].ToString() == mData.dbUserId) {
-						rv = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
+						rv = dv[tfooddg.CurrentCell.RowNumber];
 						mFoodDB.dailyfoodsae.pAE=(int)mData.mAddEdt.Edit;
 						mFoodDB.dailyfoodsae.pFR=1;
 						mFoodDB.dailyfoodsae.pCOL=tfooddg.CurrentCell.ColumnNumber;
@@ -1144,7 +1144,7 @@ namespace FoodDB
 			mData.mGetUserRn();
 			if (mData.dbCurrRN.Length>0) {
 				if (dv.Count>0) {
-					rv3 = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
+					rv3 = dv[tfooddg.CurrentCell.RowNumber];
 					if (rv3["UserId"].ToString() == mData.dbUserId) {
 						dv.AllowDelete=true;
 						// The row index comes from the grid, and the grid uses the same view
@@ -1172,15 +1172,15 @@ namespace FoodDB
 			mData.mGetUserRn();
 			if (mData.dbCurrRN.Length>0) {
 				if (dv.Count>0) {
-					rv3 = (DataRowView)dv[tfooddg.CurrentCell.RowNumber];
+					rv3 = dv[tfooddg.CurrentCell.RowNumber];
 					if (rv3["UserId"].ToString() == mData.dbUserId) {
 						mData.mGetUserRn();
 						dv.AllowNew=true;
 						dv.AllowEdit=true;
 						// The source row is read before AddNew, because the new row can shift
 						// indexes in the view.
-						rv1=(DataRowView)dv[tfooddg.CurrentCell.RowNumber];
-						rv2 = (DataRowView)dv.AddNew();
+						rv1=dv[tfooddg.CurrentCell.RowNumber];
+						rv2 = dv.AddNew();
 						rv2.BeginEdit();
 						rv2["RecipeID"]=++cNext;
 						rv2["UserId"]=mData.dbUserId;

@@ -564,10 +564,10 @@ namespace FoodDB {
         // DataSeries is indexed from 1. Series 1 holds the bars and series 2 the trend line, which
         // only exists in summary modes.
         axAxisChart.DataSeries[1].SeriesData.Clear();
-        axAxisChart.DataSeries[1].FillColor1 = Convert.ToUInt32(0xC56A31);
+        axAxisChart.DataSeries[1].FillColor1 = 0xC56A31;
         if(cDM == 1 || cDM == 2){
           axAxisChart.DataSeries.AddLineSeries("Trendline", 
-            Convert.ToUInt32("600000", 16), 4, 
+            0x600000, 4, 
             SimpleChart3.LineStyle.lsSolid);
           axAxisChart.DataSeries[2].SeriesData.Clear();
         }

@@ -273,7 +273,7 @@ namespace FoodDB {
             tuserdg.TableStyles[0].GridColumnStyles["password"].Width = 0;
          }
 
-         tuserdg.TableStyles[0].HeaderFont       = new Font("Arial", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+         tuserdg.TableStyles[0].HeaderFont       = new Font("Arial", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
          tuserdg.TableStyles[0].HeaderForeColor  = System.Drawing.Color.Navy;
 
       }  // mInit
@@ -281,7 +281,7 @@ namespace FoodDB {
       // Code to show the help screen
       void mHelp(object sender,EventArgs e) {
          Cursor = System.Windows.Forms.Cursors.Arrow;
-         mFoodDB.help.pHelpId = 16L;
+         mFoodDB.help.pHelpId = 16;
          mFoodDB.help.Hide();
          mFoodDB.help.Show();
       }
