@@ -9,7 +9,7 @@ namespace FoodDB {
    // Class: mUserDG
    // 
    // Initialization:
-   //    <-- [csrUserDataDG.Show]
+   //    <-- [mFoodDB.mUsers]
    //
    // Uses:
    //    --> [userae.Show]     USERAE MODAL FORMAT
@@ -26,9 +26,9 @@ namespace FoodDB {
 
    public class mUserDG:Form {
 
-      #region #1 DATA
+      #region DATA
 
-      #region #1A OBJECTS
+      #region OBJECTS
          Button         bdone;
          Button         bdelete;
          DataGrid       tuserdg;
@@ -38,7 +38,7 @@ namespace FoodDB {
          PictureBox     phelp;
       #endregion
 
-      #region #1B COMPONENTS
+      #region COMPONENTS
          OleDbConnection      cn;
          OleDbDataAdapter     da  = null;
          DataSet              ds  = null;
@@ -57,7 +57,7 @@ namespace FoodDB {
          string       e6     = "You cannot change the userid.  The original one will be kept.";
       #endregion
 
-      #region #1C CONTAINERS
+      #region CONTAINERS
       /// <summary>
       /// Required designer variable.
       /// </summary>
@@ -67,9 +67,9 @@ namespace FoodDB {
       #endregion
 
 
-      #region #2 FORM DESIGN
+      #region FORM DESIGN
 
-      #region #2A CONSTRUCTOR
+      #region CONSTRUCTOR
          public mUserDG() {
             //
             // Required for Windows Form Designer support
@@ -102,7 +102,7 @@ namespace FoodDB {
          }
       #endregion
 
-      #region #2B FORMS CLEANUP
+      #region FORMS CLEANUP
       /// <summary>
         /// Clean up any resources being used.
       /// </summary>
@@ -116,7 +116,7 @@ namespace FoodDB {
       }
       #endregion
 
-      #region #2C FORM SETUP
+      #region FORM SETUP
       #region Windows Form Designer generated code
       /// <summary>
         /// Required method for Designer support -- do not modify
@@ -232,9 +232,9 @@ namespace FoodDB {
       #endregion
 
 
-      #region #3 PROGRAM CODE
+      #region PROGRAM CODE
 
-      #region #3A FORM INIT
+      #region FORM INIT
       // Code to inialize form variables and objects
       
       private void mInit(object sender, System.EventArgs e) {
@@ -297,9 +297,9 @@ namespace FoodDB {
       }
       #endregion
 
-      #region #3B FORM PROCESSING
+      #region FORM PROCESSING
 
-      #region #3BA FORM BUTTON CODE
+      #region FORM BUTTON CODE
       // Code to add a new user to the user table
       //
       // Data Updates not required
@@ -397,7 +397,7 @@ namespace FoodDB {
                   mData.mDeleteDays(userid);
                   // delete the user's Recipe Data
                   mData.mDeleteRecipes(userid);
-                  // delete the user's Reicpe Name Data
+                  // delete the user's Recipe Name Data
                   mData.mDeleteRecipeNames(userid);
                   // delete the user's Food Data
                   mData.mDeleteFoods(userid);
@@ -473,7 +473,7 @@ namespace FoodDB {
          }
       }
 
-      #region #3BB UPDATE COMMAND
+      #region UPDATE COMMAND
       // Code to process a command to update the [user] table
       private OleDbCommand mUpdateCmd() {
 
@@ -526,14 +526,14 @@ namespace FoodDB {
       }
       #endregion
 
-      #region #3BC INSERT COMMAND
+      #region INSERT COMMAND
       // Code to process a command to insert into the [user] table
       private OleDbCommand mInsertCmd() {
 
          string sqlString;
          OleDbCommand cmd;
 
-         // Setup and Execute Update SQL Query
+         // Setup and Execute Insert SQL Query
          sqlString = "INSERT INTO [" + mData.ctUser + "]" + 
                      " ([name]," + 
                      " [userid]," + 
@@ -562,14 +562,14 @@ namespace FoodDB {
       }
       #endregion
 
-      #region #3BD DELETE COMMAND
+      #region DELETE COMMAND
       // Code to process a command to delete from the [user] table
       private OleDbCommand mDeleteCmd() {
 
          string sqlString;
          OleDbCommand cmd;
 
-         // Setup and Execute Update SQL Query
+         // Setup and Execute Delete SQL Query
          sqlString = "DELETE FROM [" + mData.ctUser + "]" + 
                      " WHERE (([name]=?)" + 
                      " AND ([userid]=?)" + 
