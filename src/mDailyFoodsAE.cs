@@ -460,7 +460,7 @@ namespace FoodDB
 			}
 			catch (Exception e)
 			{
-				mData.mErrorMsg(0, e.Message, "mDailyFoodsAE-mGetFood");
+				mData.mErrorMsg((int)mData.mError.Error, e.Message, "mDailyFoodsAE-mGetFood");
 			}
 			return (xdt.Rows.Count > 0) ? xdt.Rows[0] : null;
 		}

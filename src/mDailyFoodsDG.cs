@@ -708,11 +708,11 @@ namespace FoodDB
             }
             catch (Exception ex)
             {
-                mData.mErrorMsg(0, ex.Message, "mDailyFoodsDG");
+                mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mDailyFoodsDG");
             }
             catch
             {
-                mData.mErrorMsg(0, "undefined error", "mDailyFoodsDG");
+                mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mDailyFoodsDG");
             }
             // If Fill failed, the table with this name does not exist, so the screen closes.
             dt = ds.Tables[dbtb];
@@ -887,11 +887,11 @@ namespace FoodDB
             }
             catch (Exception ex)
             {
-                mData.mErrorMsg(0, ex.Message, "mDailyFoodsDG");
+                mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mDailyFoodsDG");
             }
             catch
             {
-                mData.mErrorMsg(0, "undefined error", "mDailyFoodsDG");
+                mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mDailyFoodsDG");
             }
         }
         /// <summary>
@@ -1166,7 +1166,7 @@ namespace FoodDB
             }
             else
             {
-                mData.mErrorMsg(0, e1, e0);
+                mData.mErrorMsg((int)mData.mError.Error, e1, e0);
             }
         }
         void mEdit(object sender, System.EventArgs e)
@@ -1230,7 +1230,7 @@ namespace FoodDB
             }
             else
             {
-                mData.mErrorMsg(0, e1, e0);
+                mData.mErrorMsg((int)mData.mError.Error, e1, e0);
             }
         }
         void mDelete(object sender, System.EventArgs e)
@@ -1253,7 +1253,7 @@ namespace FoodDB
             }
             else
             {
-                mData.mErrorMsg(0, e1, e0);
+                mData.mErrorMsg((int)mData.mError.Error, e1, e0);
             }
         }
         void mDuplicate(object sender, System.EventArgs e)
@@ -1307,7 +1307,7 @@ namespace FoodDB
             }
             else
             {
-                mData.mErrorMsg(0, e1, e0);
+                mData.mErrorMsg((int)mData.mError.Error, e1, e0);
             }
         }
         void mDone(object sender, System.EventArgs e)

@@ -398,7 +398,7 @@ namespace FoodDB
 
 			if (OutUserDay.Length == 0)
 			{
-				mData.mErrorMsg(0, e1, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e1, e0);
 				tday.Focus();
 				tday.Select();
 				return;
@@ -407,14 +407,14 @@ namespace FoodDB
 			// weight is also wrong.
 			if (!mData.mIsDate(OutUserDay))
 			{
-				mData.mErrorMsg(0, e2, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e2, e0);
 				tday.Focus();
 				tday.Select();
 				return;
 			}
 			if (OutUserWt.Length == 0)
 			{
-				mData.mErrorMsg(0, e3, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e3, e0);
 				// Unlocks the weight box, since it may have been locked by a loaded or entered
 				// value, so the user can correct it.
 				tweight.ReadOnly = false;
@@ -424,7 +424,7 @@ namespace FoodDB
 			}
 			if (!mData.mIsDecimalNumber(OutUserWt))
 			{
-				mData.mErrorMsg(0, e4, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e4, e0);
 				tweight.ReadOnly = false;
 				tweight.Focus();
 				tweight.Select();

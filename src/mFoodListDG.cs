@@ -336,11 +336,11 @@ namespace FoodDB
 			}
 			catch (Exception e)
 			{
-				mData.mErrorMsg(0,e.Message,"mFoodListDG");
+				mData.mErrorMsg((int)mData.mError.Error,e.Message,"mFoodListDG");
 			}
 			catch
 			{
-				mData.mErrorMsg(0,"undefined error","mFoodListDG");
+				mData.mErrorMsg((int)mData.mError.Error,"undefined error","mFoodListDG");
 			}
 			dt =ds.Tables[mData.ctFoods];
 			if (dt==null)
@@ -438,11 +438,11 @@ namespace FoodDB
 			}
 			catch (Exception e)
 			{
-				mData.mErrorMsg(0,e.Message,"mFoodListDG");
+				mData.mErrorMsg((int)mData.mError.Error,e.Message,"mFoodListDG");
 			}
 			catch
 			{
-				mData.mErrorMsg(0,"undefined error","mFoodListDG");
+				mData.mErrorMsg((int)mData.mError.Error,"undefined error","mFoodListDG");
 			}
 		}
 
@@ -557,7 +557,7 @@ namespace FoodDB
 			}
 			else
 			{
-				mData.mErrorMsg(0, e1, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e1, e0);
 			}
 			this.Text="List of Foods  (count="+dv.Count+")";
 		}
@@ -632,13 +632,13 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e6, e5);
+						mData.mErrorMsg((int)mData.mError.Error, e6, e5);
 					}
 				}
 			}
 			else
 			{
-				mData.mErrorMsg(0, e2, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e2, e0);
 			}
 			this.Text="List of Foods  (count="+dv.Count+")";
   
@@ -669,13 +669,13 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e7, e5);
+						mData.mErrorMsg((int)mData.mError.Error, e7, e5);
 					}
 				}
 			}
 			else
 			{
-				mData.mErrorMsg(0, e3, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e3, e0);
 			}
             this.Text = "List of Foods  (count=" + dv.Count + ")";
 		}
@@ -726,7 +726,7 @@ namespace FoodDB
 			}
 			else
 			{
-				mData.mErrorMsg(0, e4, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e4, e0);
 			}
             this.Text = "List of Foods  (count=" + dv.Count + ")";
 		}

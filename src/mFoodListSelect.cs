@@ -349,7 +349,7 @@ namespace FoodDB
 			mFoodDB.help.Hide();
 
 			if (this.tfoodgroup.Text.Length == 0) {
-				mData.mErrorMsg(0, e1, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e1, e0);
 				this.tfoodgroup.Focus();
 				this.tfoodgroup.Select();
 				return;
@@ -357,7 +357,7 @@ namespace FoodDB
 
 			// An empty result from the check means the typed group is not in the database.
 			if (mData.mCheckFoodGroup(tfoodgroup.Text).Length == 0) {
-				mData.mErrorMsg(0, e2, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e2, e0);
 				this.tfoodgroup.Focus();
 				tfoodgroup.SelectAll();
 				return;
@@ -366,7 +366,7 @@ namespace FoodDB
 			// This count comes from the name list loaded when the group box was last left. Only a
 			// group whose list is empty passes this check.
 			if (tfoodname.Items.Count > 0) {
-				mData.mErrorMsg(0, e3, e0);
+				mData.mErrorMsg((int)mData.mError.Error, e3, e0);
 				this.tfoodgroup.Focus();
 				tfoodgroup.SelectAll();
 				return;

@@ -334,13 +334,13 @@ namespace FoodDB
 						string UserId = (row2 == null) ? "" : row2["UserId"].ToString();
 						if (row2 == null)
 						{
-							mData.mErrorMsg(0, e16, e8);
+							mData.mErrorMsg((int)mData.mError.Error, e16, e8);
 						}
 						// You cannot import data for another user.
 						else if (UserId != mData.dbUserId)
 						{
 							e13 = "You cannot import daily food data for another user, '" + UserId + "'.";
-							mData.mErrorMsg(0, e13, e8);
+							mData.mErrorMsg((int)mData.mError.Error, e13, e8);
 						}
 
 						// The User ID must exist.
@@ -349,7 +349,7 @@ namespace FoodDB
 							if (mData.mGetUser(UserId) != 1)
 							{
 								e11 = "User ID for '" + UserId + "' does not exist.  Please add it before importing.";
-								mData.mErrorMsg(0, e11, e8);
+								mData.mErrorMsg((int)mData.mError.Error, e11, e8);
 							}
 	
 							else
@@ -362,7 +362,7 @@ namespace FoodDB
 								if (mData.mCheckDays(UserId).Length > 0) 
 								{
 									e9 = "Daily foods exist for '" + UserId + "', and must be deleted first.\n\nDo you want to delete them?";
-									msgResult = mData.mErrorMsg2(0, e9, e8);
+									msgResult = mData.mErrorMsg2((int)mData.mError.Error, e9, e8);
 									if (msgResult == DialogResult.Yes) 
 									{
 										mData.mDeleteDays(UserId);
@@ -390,11 +390,11 @@ namespace FoodDB
 									}
 									catch (Exception e1)
 									{
-										mData.mErrorMsg(0, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
 									}
 									catch 
 									{
-										mData.mErrorMsg(0, "undefined error", "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mImportExport");
 									}
 
 									// If the Fill above failed, the DataSet holds no table, and the
@@ -451,11 +451,11 @@ namespace FoodDB
 									}
 									catch (Exception e1)
 									{
-										mData.mErrorMsg(0, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
 									}
 									catch 
 									{
-										mData.mErrorMsg(0, "undefined error", "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mImportExport");
 									}
 									row1 = null;
 									myrTable.Clear();
@@ -485,7 +485,7 @@ namespace FoodDB
 					{
 						// A cancelled dialog is reported but does not stop the remaining kinds
 						// from being offered.
-						mData.mErrorMsg(0, e2, e0);
+						mData.mErrorMsg((int)mData.mError.Error, e2, e0);
 					}
 				}
 						
@@ -510,13 +510,13 @@ namespace FoodDB
 						string UserId = (row2 == null) ? "" : row2["UserId"].ToString();
 						if (row2 == null)
 						{
-							mData.mErrorMsg(0, e16, e8);
+							mData.mErrorMsg((int)mData.mError.Error, e16, e8);
 						}
 						// You cannot import data for another user.
 						else if (UserId != mData.dbUserId)
 						{
 							e14 = "You cannot import recipe food data for another user, '" + UserId + "'.";
-							mData.mErrorMsg(0, e14, e8);
+							mData.mErrorMsg((int)mData.mError.Error, e14, e8);
 						}
 
 						// The User ID must exist.
@@ -525,7 +525,7 @@ namespace FoodDB
 							if (mData.mGetUser(UserId) != 1)
 							{
 								e11 = "User ID for '" + UserId + "' does not exist.  Please add it before importing.";
-								mData.mErrorMsg(0, e11, e8);
+								mData.mErrorMsg((int)mData.mError.Error, e11, e8);
 							}
 	
 							else
@@ -535,7 +535,7 @@ namespace FoodDB
 								if (mData.mCheckRecipes(UserId).Length > 0) 
 								{
 									e10 = "Recipes exist for '" + UserId + "', and must be deleted first.\n\nDo you want to delete them?";
-									msgResult = mData.mErrorMsg2(0, e10, e8);
+									msgResult = mData.mErrorMsg2((int)mData.mError.Error, e10, e8);
 									if (msgResult == DialogResult.Yes) 
 									{
 										// Both the recipe names and the recipe rows are deleted
@@ -563,11 +563,11 @@ namespace FoodDB
 									}
 									catch (Exception e1)
 									{
-										mData.mErrorMsg(0, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
 									}
 									catch 
 									{
-										mData.mErrorMsg(0, "undefined error", "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mImportExport");
 									}
 
 									myrTable = myrDataSet.Tables[fType];
@@ -616,11 +616,11 @@ namespace FoodDB
 									}
 									catch (Exception e1)
 									{
-										mData.mErrorMsg(0, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
 									}
 									catch 
 									{
-										mData.mErrorMsg(0, "undefined error", "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mImportExport");
 									}
 									row1 = null;
 									myrTable.Clear();
@@ -647,7 +647,7 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e3, e0);
+						mData.mErrorMsg((int)mData.mError.Error, e3, e0);
 					}
 				}
 						
@@ -674,13 +674,13 @@ namespace FoodDB
 						string UserId = (row2 == null) ? "" : row2["UserId"].ToString();
 						if (row2 == null)
 						{
-							mData.mErrorMsg(0, e16, e8);
+							mData.mErrorMsg((int)mData.mError.Error, e16, e8);
 						}
 						// You cannot import this User ID.
 						else if (UserId != mData.dbUserId)
 						{
 							e15 = "You cannot import food list data for another user, '" + UserId + "'.";
-							mData.mErrorMsg(0, e15, e8);
+							mData.mErrorMsg((int)mData.mError.Error, e15, e8);
 						}
 
 						// The User ID must exist.
@@ -689,7 +689,7 @@ namespace FoodDB
 							if (mData.mGetUser(UserId) != 1)
 							{
 								e11 = "User ID for '" + UserId + "' does not exist.  Please add it before importing.";
-								mData.mErrorMsg(0, e11, e8);
+								mData.mErrorMsg((int)mData.mError.Error, e11, e8);
 							}
 	
 							else
@@ -714,11 +714,11 @@ namespace FoodDB
 									}
 									catch (Exception e1)
 									{
-										mData.mErrorMsg(0, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
 									}
 									catch 
 									{
-										mData.mErrorMsg(0, "undefined error", "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mImportExport");
 									}
 
 									myrTable = myrDataSet.Tables[fType];
@@ -767,7 +767,7 @@ namespace FoodDB
 										if (over == 0)
 										{
 											e12 = "Food item '" + FoodGroup + ", " + FoodName + "' already exists.\n\nDo you want to replace all existing items (Yes),\njust this item (No) or cancel import (Cancel)?";
-											msgResult = mData.mErrorMsg3(0, e12, e8);
+											msgResult = mData.mErrorMsg3((int)mData.mError.Error, e12, e8);
 											if (msgResult == DialogResult.Yes) 
 											{
 												over = 1;
@@ -817,11 +817,11 @@ namespace FoodDB
 									}
 									catch (Exception e1)
 									{
-										mData.mErrorMsg(0, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
 									}
 									catch 
 									{
-										mData.mErrorMsg(0, "undefined error", "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mImportExport");
 									}
 									row1 = null;
 									myrTable.Clear();
@@ -848,7 +848,7 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e4, e0);
+						mData.mErrorMsg((int)mData.mError.Error, e4, e0);
 					}
 				}
 				OpenFileDialog1.Dispose();
@@ -894,7 +894,7 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e5, e1);
+						mData.mErrorMsg((int)mData.mError.Error, e5, e1);
 					}
 				}
 
@@ -927,7 +927,7 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e6, e1);
+						mData.mErrorMsg((int)mData.mError.Error, e6, e1);
 					}
 				}
 
@@ -963,7 +963,7 @@ namespace FoodDB
 					}
 					else
 					{
-						mData.mErrorMsg(0, e7, e1);
+						mData.mErrorMsg((int)mData.mError.Error, e7, e1);
 					}
 				}
 				SaveFileDialog1.Dispose();

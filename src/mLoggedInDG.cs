@@ -215,10 +215,10 @@ namespace FoodDB {
 					da.Update(dt);
 					}
 				catch (System.Exception ex) {
-					mData.mErrorMsg(0, ex.Message, "mLoggedInDG");
+					mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mLoggedInDG");
 					}
 				catch {
-					mData.mErrorMsg(0, "undefined error", "mLoggedInDG");
+					mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mLoggedInDG");
 					}
 				// The counter is reset even when Update failed.
 				cDeleted = 0;

@@ -768,10 +768,10 @@ namespace FoodDB
 				da.Fill(ds,table);
 			}
 			catch (Exception e) {
-				mData.mErrorMsg(0,e.Message,"mRecipeFoodsDG");
+				mData.mErrorMsg((int)mData.mError.Error,e.Message,"mRecipeFoodsDG");
 			}
 			catch {
-				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG");
+				mData.mErrorMsg((int)mData.mError.Error,"undefined error","mRecipeFoodsDG");
 			}
 			// If Fill threw, ds has no table by this name, so the screen closes.
 			dt=ds.Tables[table];
@@ -865,10 +865,10 @@ namespace FoodDB
 				da.Update(dt);
 			}
 			catch (Exception e) {
-				mData.mErrorMsg(0,e.Message,"mRecipeFoodsDG");
+				mData.mErrorMsg((int)mData.mError.Error,e.Message,"mRecipeFoodsDG");
 			}
 			catch {
-				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG");
+				mData.mErrorMsg((int)mData.mError.Error,"undefined error","mRecipeFoodsDG");
 			}
 		}
 
@@ -1014,7 +1014,7 @@ namespace FoodDB
                 rv3 = dv[tfooddg.CurrentCell.RowNumber];
                 if (rv3["UserId"].ToString() != mData.dbUserId)
                 {
-                    mData.mErrorMsg(0, e1, e0);
+                    mData.mErrorMsg((int)mData.mError.Error, e1, e0);
                     return;
                 }
             }
@@ -1072,7 +1072,7 @@ namespace FoodDB
 				mData.mSetUserRn();
 			}
 			else {
-				mData.mErrorMsg(0,e6,e5);
+				mData.mErrorMsg((int)mData.mError.Error,e6,e5);
 			}
 		}
 
@@ -1129,12 +1129,12 @@ namespace FoodDB
 						mData.mSetUserRn();
 					}
 					else {
-						mData.mErrorMsg(0,e2,e0);
+						mData.mErrorMsg((int)mData.mError.Error,e2,e0);
 					}
 				}
 			}
 			else {
-				mData.mErrorMsg(0,e6,e5);
+				mData.mErrorMsg((int)mData.mError.Error,e6,e5);
 			}
 		}
 
@@ -1157,12 +1157,12 @@ namespace FoodDB
 						xDirty++;
 					}
 					else {
-						mData.mErrorMsg(0,e3,e0);
+						mData.mErrorMsg((int)mData.mError.Error,e3,e0);
 					}
 				}
 			}
 			else {
-				mData.mErrorMsg(0,e6,e5);
+				mData.mErrorMsg((int)mData.mError.Error,e6,e5);
 			}
 		}
 
@@ -1215,12 +1215,12 @@ namespace FoodDB
 						mData.mSetUserRn();
 					}
 					else {
-						mData.mErrorMsg(0,e4,e0);
+						mData.mErrorMsg((int)mData.mError.Error,e4,e0);
 					}
 				}
 			}
 			else {
-				mData.mErrorMsg(0,e6,e5);
+				mData.mErrorMsg((int)mData.mError.Error,e6,e5);
 			}
 		}
 
@@ -1295,10 +1295,10 @@ namespace FoodDB
 				xda.Fill(xds,table);
 			}
 			catch (Exception e) {
-				mData.mErrorMsg(0,e.Message,"mRecipeFoodsDG-mUpdateFoods");
+				mData.mErrorMsg((int)mData.mError.Error,e.Message,"mRecipeFoodsDG-mUpdateFoods");
 			}
 			catch {
-				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG-mUpdateFoods");
+				mData.mErrorMsg((int)mData.mError.Error,"undefined error","mRecipeFoodsDG-mUpdateFoods");
 			}
 			// If Fill failed above, the table does not exist, and the recipe food is not written.
 			DataTable xdt=xds.Tables[table];
@@ -1355,10 +1355,10 @@ namespace FoodDB
 				xda.Update(xdt);
 			}
 			catch (Exception e) {
-				mData.mErrorMsg(0,e.Message,"mRecipeFoodsDG-mUpdateFoods");
+				mData.mErrorMsg((int)mData.mError.Error,e.Message,"mRecipeFoodsDG-mUpdateFoods");
 			}
 			catch {
-				mData.mErrorMsg(0,"undefined error","mRecipeFoodsDG-mUpdateFoods");
+				mData.mErrorMsg((int)mData.mError.Error,"undefined error","mRecipeFoodsDG-mUpdateFoods");
 			}
 			xdt.Clear();
 			xdt.Dispose();

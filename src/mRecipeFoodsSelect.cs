@@ -283,7 +283,7 @@ namespace FoodDB
 
 			if ( trecipename.Text.Length == 0 )
 			{
-				mData.mErrorMsg ( 0, e1, e0 );
+				mData.mErrorMsg ( (int)mData.mError.Error, e1, e0 );
 
 				trecipename.Focus();
 				trecipename.SelectAll ();
@@ -293,7 +293,7 @@ namespace FoodDB
 
 			if ( mData.mCheckRecipeName ( trecipename.Text ).Length == 0 )
 			{
-				mData.mErrorMsg ( 0, e2, e0 );
+				mData.mErrorMsg ( (int)mData.mError.Error, e2, e0 );
 
 				trecipename.Focus();
 				trecipename.SelectAll ();
@@ -311,12 +311,12 @@ namespace FoodDB
 				iError = mData.mDeleteRecipe ( trecipename.Text );
 				if ( iError < 0 )
 				{
-					mData.mErrorMsg ( 0, e5, e3 );
+					mData.mErrorMsg ( (int)mData.mError.Error, e5, e3 );
 				}
 			}
 			else
 			{
-				mData.mErrorMsg ( 0, e4, e3 );
+				mData.mErrorMsg ( (int)mData.mError.Error, e4, e3 );
 			}
 
 			// Refills the list after any outcome, so the autocomplete never offers a deleted name.
@@ -355,7 +355,7 @@ namespace FoodDB
 
 			if ( trecipename.Text.Length == 0 )
 			{
-				mData.mErrorMsg ( 0, e1, e0 );
+				mData.mErrorMsg ( (int)mData.mError.Error, e1, e0 );
 
 				trecipename.Focus();
 				trecipename.SelectAll ();

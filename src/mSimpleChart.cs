@@ -580,10 +580,10 @@ namespace FoodDB {
       } // try
       catch(Exception ex) {
         // Chart errors are reported instead of thrown; the caption below is still set.
-        mData.mErrorMsg(0, ex.Message + " -- " + ex.Source, "mSimpleChart-1");
+        mData.mErrorMsg((int)mData.mError.Error, ex.Message + " -- " + ex.Source, "mSimpleChart-1");
       } // catch(Exception ex)
       catch {
-        mData.mErrorMsg(0, "undefined error" , "mSimpleChart-2");
+        mData.mErrorMsg((int)mData.mError.Error, "undefined error" , "mSimpleChart-2");
       } // catch
       if(cDM == 1 || cDM == 2){
         this.Text = cqQ + " " + cqH + " Chart for " + mData.dbUserNam;

@@ -332,7 +332,7 @@ namespace FoodDB {
                dv.AllowNew  = false;
             }
          } else {
-            mData.mErrorMsg(0,e3, e0);
+            mData.mErrorMsg((int)mData.mError.Error,e3, e0);
             badd.Focus();
             badd.Select();
          }
@@ -360,7 +360,7 @@ namespace FoodDB {
                   rv.BeginEdit();
                   rv["name"]     = mFoodDB.userae.pNAM;
                   if (rv["userid"].ToString() != mFoodDB.userae.pUID){
-                     mData.mErrorMsg(0, e6, e0);
+                     mData.mErrorMsg((int)mData.mError.Error, e6, e0);
                   }
                   rv["password"] = mFoodDB.userae.pPWD;
                   rv["security"] = mFoodDB.userae.pSEC;
@@ -369,7 +369,7 @@ namespace FoodDB {
                   dv.AllowEdit = false;
                }
             } else {
-               mData.mErrorMsg(0,e2, e0);
+               mData.mErrorMsg((int)mData.mError.Error,e2, e0);
             }
          }
       }  // mEdit
@@ -385,7 +385,7 @@ namespace FoodDB {
             rv = dv[tuserdg.CurrentCell.RowNumber];
             userid = rv["userid"].ToString();
             if (userid != mData.cAdmin && userid != mData.cGuest) {  // you cannot delete the admin
-               if (mData.mErrorMsg2(0, e5, e4) == System.Windows.Forms.DialogResult.Yes) {
+               if (mData.mErrorMsg2((int)mData.mError.Error, e5, e4) == System.Windows.Forms.DialogResult.Yes) {
                   lnote.Text = "Deleting user data.\nPlease wait.";
                   this.Refresh();
                   dv.AllowDelete = true;
@@ -405,7 +405,7 @@ namespace FoodDB {
                   this.Refresh();
                }
             } else {
-               mData.mErrorMsg(0,e1, e0);
+               mData.mErrorMsg((int)mData.mError.Error,e1, e0);
             }
          }
       }  // mDelete
@@ -423,10 +423,10 @@ namespace FoodDB {
             da.Update(dt);
 	      }
 	      catch (Exception ex) {
-		      mData.mErrorMsg(0, ex.Message, "mUserDG");
+		      mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mUserDG");
 	      }
 	      catch {
-		      mData.mErrorMsg(0, "undefined error", "mUserDG");
+		      mData.mErrorMsg((int)mData.mError.Error, "undefined error", "mUserDG");
 	      }
          tuserdg.TableStyles.Remove(ts);
          ts.Dispose();
