@@ -28,8 +28,7 @@ namespace FoodDB
 		private System.ComponentModel.Container components = null;
 
 		/// <summary>
-		/// These are captions and messages for mData.mErrorMsg. The names e1 are shadowed by the
-		/// catch variables inside mDone.
+		/// These are captions and messages for mData.mErrorMsg.
 		/// </summary>
 		private string e0 = "Open Error";
 		private string e1 = "Save Error";
@@ -388,9 +387,9 @@ namespace FoodDB
 									{
 										myAdapter.Fill(myrDataSet, fType); 
 									}
-									catch (Exception e1)
+									catch (Exception ex)
 									{
-										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mImportExport");
 									}
 									catch 
 									{
@@ -449,9 +448,9 @@ namespace FoodDB
 									{
 										myAdapter.Update(myrTable); 
 									}
-									catch (Exception e1)
+									catch (Exception ex)
 									{
-										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mImportExport");
 									}
 									catch 
 									{
@@ -561,9 +560,9 @@ namespace FoodDB
 									{
 										myAdapter.Fill(myrDataSet, fType); 
 									}
-									catch (Exception e1)
+									catch (Exception ex)
 									{
-										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mImportExport");
 									}
 									catch 
 									{
@@ -614,9 +613,9 @@ namespace FoodDB
 									{
 										myAdapter.Update(myrTable); 
 									}
-									catch (Exception e1)
+									catch (Exception ex)
 									{
-										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mImportExport");
 									}
 									catch 
 									{
@@ -712,9 +711,9 @@ namespace FoodDB
 									{
 										myAdapter.Fill(myrDataSet, fType); 
 									}
-									catch (Exception e1)
+									catch (Exception ex)
 									{
-										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mImportExport");
 									}
 									catch 
 									{
@@ -815,9 +814,9 @@ namespace FoodDB
 									{
 										myAdapter.Update(myrTable); 
 									}
-									catch (Exception e1)
+									catch (Exception ex)
 									{
-										mData.mErrorMsg((int)mData.mError.Error, e1.Message, "mImportExport");
+										mData.mErrorMsg((int)mData.mError.Error, ex.Message, "mImportExport");
 									}
 									catch 
 									{
