@@ -43,12 +43,14 @@ namespace FoodDB
 		public const string csUser = "User";
 		public const string csGuest = "Guest";
 
+		// The food group of the foods that recipes are saved as.
+		public const string cRecipes = "Recipes";
+
 		// Tables only mData reads and writes.
 		private const string ctAbout = "tAbout";
 		private const string ctFoodGroup = "tFoodGroup";
 		private const string ctServingType = "tServingType";
 		private const string ctRecipeName = "tRecipeName";
-		private const string cRecipes = "Recipes";
 
 		// About data (tAbout)
 		public static string dbName = "";

@@ -1279,7 +1279,7 @@ namespace FoodDB
 		}
 
 		private void mUpdateFoods() {
-			string foodGroup="Recipes";
+			string foodGroup=mData.cRecipes;
 			string foodName=mData.dbCurrRN;
 			string table=mData.ctFoods;
 			// The first placeholder is bound to the constant "Recipes" and the second to the
